@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class YolOlusturmaDorduncuBolum : MonoBehaviour
+{
+    public GameObject yol;
+
+    public GameObject barrierSol;
+
+    public GameObject barrierSag;
+
+    public GameObject surucu;
+
+    public GameObject terrain;
+
+    private double konum;
+
+    private int y = 0;
+
+    private int x = 0;
+
+    private int z = 0;
+
+    public virtual void Start()
+    {
+        int i = default (int);
+        int k = default (int);
+        for (i = 0; i < 4; i++){
+            UnityEngine.Object.Instantiate(this.terrain, new UnityEngine.Vector3(((float) (100)), ((float) (0)), ((float) (this.z))), UnityEngine.Quaternion.identity);
+            this.z += 100;
+        }
+        for (k = 0; k < 8; k++){
+            UnityEngine.Object.Instantiate(this.barrierSol, new UnityEngine.Vector3(((float) (90)), 1.12f, ((float) (this.x))), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.yol, new UnityEngine.Vector3(((float) (100)), 0.06f, ((float) (this.y))), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.barrierSag, new UnityEngine.Vector3(((float) (110)), 1.12f, ((float) (this.x))), UnityEngine.Quaternion.identity);
+            this.y += 20;
+            this.x += 20;
+        }
+    }
+
+    public virtual void Update()
+    {
+        this.konum = this.surucu.transform.position.z;
+        if ((this.x - this.konum) < 160){
+            UnityEngine.Object.Instantiate(this.barrierSol, new UnityEngine.Vector3(((float) (90)), 1.12f, ((float) (this.x))), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.barrierSag, new UnityEngine.Vector3(((float) (110)), 1.12f, ((float) (this.x))), UnityEngine.Quaternion.identity);
+            this.x += 20;
+        }
+        if ((this.z - this.konum) < 240){
+            UnityEngine.Object.Instantiate(this.terrain, new UnityEngine.Vector3(((float) (100)), ((float) (0)), ((float) (this.z))), UnityEngine.Quaternion.identity);
+            this.z += 100;
+        }
+        if ((this.y - this.konum) < 160){
+            UnityEngine.Object.Instantiate(this.yol, new UnityEngine.Vector3(((float) (100)), 0.06f, ((float) (this.y))), UnityEngine.Quaternion.identity);
+            this.y += 20;
+        }
+    }
+}

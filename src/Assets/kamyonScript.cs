@@ -1,0 +1,237 @@
+using System;
+[System.Serializable]
+public class kamyonScript : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GameObject solsinyal;
+
+	private int oha;
+
+	public UnityEngine.GameObject sagsinyal;
+
+	public UnityEngine.GameObject surucu;
+
+	private double konum;
+
+	private double hiz;
+
+	private bool iptal;
+
+	private int sayi;
+
+	private bool denkleme;
+
+	private bool yonDegistirme;
+
+	private int a;
+
+	private int b;
+
+	private int c;
+
+	private bool abc;
+
+	private bool gec;
+
+	private bool bikere;
+
+	private bool sagDenk;
+
+	private UnityEngine.BoxCollider box;
+
+	private double j;
+
+	private double k;
+
+	public kamyonScript()
+	{
+		{
+			iptal = true;
+			abc = true;
+			bikere = true;
+			sagDenk = true;
+		}
+	}
+
+	public virtual void Start()
+	{
+		{
+			float ai = 101.2f;
+			float aj = 102.3f;
+			float ak = 108f;
+			float al = 104.92f;
+			float am = 105.08f;
+			box = (UnityEngine.BoxCollider)((UnityEngine.Component)((UnityEngine.Component)this).transform).collider;
+			j = box.size.z * ((UnityEngine.Component)this).transform.localScale.z;
+			k = box.size.x * ((UnityEngine.Component)this).transform.localScale.x;
+			konum = ((UnityEngine.Component)this).transform.position.x;
+			if (UnityEngine.Random.Range(0, 100) > 90)
+			{
+				yonDegistirme = true;
+				oha = UnityEngine.Random.Range(40, 90);
+				if (konum > 101 && konum < 102)
+				{
+					c = 1;
+					a = 105;
+					b = 106;
+				}
+				else if (konum > 104 && konum < 106)
+					if (UnityEngine.Random.Range(0, 3) > 0.9f)
+					{
+						a = (int)ai;
+						b = (int)aj;
+						c = 0;
+					}
+					else
+					{
+						a = (int)ak;
+						b = 109;
+						c = 1;
+					}
+				else
+				{
+					a = (int)al;
+					b = (int)am;
+					c = 0;
+				}
+			}
+
+			surucu = UnityEngine.GameObject.Find("Surucu");
+			if (konum > 101 && konum < 102)
+				hiz = 0.3f;
+			else if (konum > 104 && konum < 106)
+				hiz = 0.2f;
+			else
+				hiz = 0.1f;
+		}
+	}
+
+	public virtual void Update()
+	{
+		{
+			if (iptal)
+			{
+				sayi++;
+				if (sayi == 4)
+					iptal = false;
+			}
+
+			if (!iptal && !denkleme)
+				if (((UnityEngine.Component)this).transform.position.z - surucu.transform.position.z < 79)
+					denkleme = true;
+			((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.forward * (float)hiz * 100 * UnityEngine.Time.deltaTime);
+			konum = ((UnityEngine.Component)this).transform.position.x;
+			SeritDegisimi();
+			if (surucu.transform.position.z - ((UnityEngine.Component)this).transform.position.z > 30 || ((UnityEngine.Component)this).transform.position.z - surucu.transform.position.z > 120)
+				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+		}
+	}
+
+	public virtual void OnTriggerEnter()
+	{
+		{
+			if (iptal || denkleme)
+				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+		}
+	}
+
+	public virtual void OnTriggerStay() => UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+
+	public virtual void SeritDegisimi()
+	{
+		bool y = true;
+		if (yonDegistirme == y)
+			if (((UnityEngine.Component)this).transform.position.z - surucu.transform.position.z < oha)
+			{
+				if (c == 1)
+					SagiKontrolEt();
+				if (c == 0)
+					SoluKontrolEt();
+				if (konum > a && konum < b)
+				{
+					yonDegistirme = false;
+					solsinyal.renderer.enabled = false;
+					sagsinyal.renderer.enabled = false;
+				}
+				else if (c == 0)
+				{
+					if (gec == y)
+					{
+						((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.left * 0.02f * UnityEngine.Time.deltaTime * 100);
+						hizAyarla();
+						solsinyal.renderer.enabled = true;
+					}
+				}
+				else if (gec == y)
+				{
+					((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.right * 0.02f * UnityEngine.Time.deltaTime * 100);
+					sagsinyal.renderer.enabled = true;
+					hizAyarla();
+				}
+			}
+	}
+
+	public virtual void hizAyarla()
+	{
+		bool i = true;
+		if (bikere == i)
+		{
+			if (hiz > 0.25f && hiz < 0.35f)
+				hiz = 0.2f;
+			else if (hiz > 0.05f && hiz < 0.15f)
+				hiz = 0.2f;
+			else
+			{
+				if (c == 0)
+					hiz = 0.3f;
+				if (c == 1)
+					hiz = 0.1f;
+			}
+
+			bikere = false;
+		}
+	}
+
+	public virtual void SagiKontrolEt()
+	{
+		bool ae = true;
+		if (sagDenk == ae)
+		{
+			double i;
+			i = default(double);
+			double t;
+			t = default(double);
+			double x;
+			x = default(double);
+			i = ((UnityEngine.Component)this).transform.position.x;
+			t = ((UnityEngine.Component)this).transform.position.y;
+			x = ((UnityEngine.Component)this).transform.position.z;
+			if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 4)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)(x - j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 4)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)(x + j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i + k / 2 + 20), (float)t, (float)(x - j / 2 - 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i + k / 2 + 20), (float)t, (float)(x + j / 2 + 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)x), new UnityEngine.Vector3((float)(i + k / 2 + 40), (float)t, (float)x)))
+			{
+				gec = true;
+				sagDenk = false;
+			}
+		}
+	}
+
+	public virtual void SoluKontrolEt()
+	{
+		bool ae = true;
+		if (sagDenk == ae)
+		{
+			double i;
+			i = default(double);
+			double t;
+			t = default(double);
+			double x;
+			x = default(double);
+			i = ((UnityEngine.Component)this).transform.position.x;
+			t = ((UnityEngine.Component)this).transform.position.y;
+			x = ((UnityEngine.Component)this).transform.position.z;
+			if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 4)), new UnityEngine.Vector3((float)(i - 40), (float)t, (float)(x + j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 4)), new UnityEngine.Vector3((float)(i - 40), (float)t, (float)(x - j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 20), (float)t, (float)(x - j / 2 - 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 20), (float)t, (float)(x + j / 2 + 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)x), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)))
+			{
+				gec = true;
+				sagDenk = false;
+			}
+		}
+	}
+}
