@@ -147,7 +147,10 @@ public class hareket : UnityEngine.MonoBehaviour
 				}
 			}
 			else
+			{
 				frendugme = false;
+				hizdugme = false;
+			}
 
 			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) && !pausemi && !isCrashed)
 			{

@@ -127,6 +127,7 @@ public virtual void Start()
 		else
 		{
 			frendugme =false;
+			hizdugme =false;
 		}
 		
 		

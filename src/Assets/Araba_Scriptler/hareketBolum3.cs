@@ -156,6 +156,7 @@ public class hareketBolum3 : MonoBehaviour
 		else
 		{
 			frendugme = false;
+			hizdugme = false;
 		}
 		if (Input.GetKeyDown(KeyCode.Escape) && !pausemi && !isCrashed)
 		{

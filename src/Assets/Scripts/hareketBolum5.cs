@@ -98,6 +98,7 @@ public class hareketBolum5: MonoBehaviour {
 		else
 		{
 			frendugme=false;
+			hizdugme=false;
 		}
 		if(Input.GetKeyDown(KeyCode.Escape)&&!pausemi&&!isCrashed)  
 		{

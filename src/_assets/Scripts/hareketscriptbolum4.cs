@@ -104,7 +104,11 @@ public class hareketscriptbolum4 : MonoBehaviour {
 					}
 			}
  		}
-		else frendugme = false;
+		else
+		{
+			frendugme = false;
+			hizdugme = false;
+		}
 		
 		if(Input.GetKeyDown(KeyCode.Escape) && !pausemi && !isCrashed)
 		{

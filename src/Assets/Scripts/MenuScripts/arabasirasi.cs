@@ -275,7 +275,7 @@ public class arabasirasi : MonoBehaviour{
 	
 	public void satinAl()
 	{
-
+		birikenPara = PreviewLabs.PlayerPrefs.GetInt("birikenPara");
 		if(birikenPara >= fiyatlistesi[araba])
 		{ 
 			PreviewLabs.PlayerPrefs.SetInt("birikenPara", (birikenPara - fiyatlistesi[araba]));
