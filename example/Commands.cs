@@ -70,7 +70,7 @@ public static class Commands
 		}
 	}
 
-	// A one-frame touch where the named object is seen through the scene's camera.
+	// A one-frame touch where the named object is seen through the scene's camera, then a frame without it.
 	static void Tap(string name)
 	{
 		GameObject thing = GameObject.Find(name);
@@ -84,6 +84,7 @@ public static class Commands
 		Engine.Touch(new Vector2(point.x, point.y));
 		Engine.Frame();
 		Engine.Touch(null);
+		Engine.Frame();
 	}
 
 	static void Click(string text)
