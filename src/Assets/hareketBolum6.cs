@@ -121,7 +121,7 @@ public class hareketBolum6 : MonoBehaviour {
         }
         void moveCar(){
             if(isCrashed==false){
-            transform.Translate(Vector3.forward*(hiz)*100 * Time.deltaTime);
+            transform.Translate(Vector3.forward*(hiz)*100 * Time.deltaTime, Space.World);
             sphere.transform.Translate(Vector3.forward*(hiz)*100 * Time.deltaTime);}
             else {
             transform.Translate(Vector3.forward*(0));

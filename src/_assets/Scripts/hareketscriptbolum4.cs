@@ -138,7 +138,7 @@ public class hareketscriptbolum4 : MonoBehaviour {
 	public void moveCar () {
 		if(isCrashed == false)
 		{	
-			 transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime,Space.Self);
+			 transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime,Space.World);
 		 sphere.transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime,Space.Self);
 		}
 		else 
