@@ -116,7 +116,9 @@ public static class Commands
 		if (o.renderer is Renderer renderer)
 			line += " renderer " + OnOff(renderer.enabled) + (renderer.sharedMaterial == null ? "" : " colour " + renderer.sharedMaterial.color);
 		if (o.light is Light light) line += " light " + OnOff(light.enabled);
-		if (o.GetComponent<Camera>() != null) line += " facing " + o.transform.rotation * Vector3.forward;
+		Quaternion r = o.transform.rotation;
+		if (o.GetComponent<Camera>() != null) line += " facing " + r * Vector3.forward;
+		else if (r.w < 0.99999f) line += $" rotation ({r.x:0.00}, {r.y:0.00}, {r.z:0.00}, {r.w:0.00})";
 		if (o.GetComponent<AudioSource>() is AudioSource audio) line += $" pitch {audio.pitch:0.00}" + (audio.isPlaying ? "" : " stopped");
 		return line;
 	}

@@ -99,7 +99,7 @@ public static class Scenes
 		GameObject Car(int number)
 		{
 			GameObject car = Shown($"car_{number:00}", 0, 0.5f, 0);
-			car.AddComponent<BoxCollider>().size = new Vector3(2, 1.5f, 4);
+			car.AddComponent<BoxCollider>().size = CarSize;
 			car.AddComponent<AudioSource>();
 			Component driving = car.AddComponent(level.Driving);
 			Set(driving, "puanyazisi", popup);
@@ -153,8 +153,8 @@ public static class Scenes
 		Set(traffic, "araba", Vehicle("araba", level.Car, CarSize));
 		Set(traffic, "araba2", Vehicle("araba2", level.Car, CarSize));
 		Set(traffic, "araba3", Vehicle("araba3", level.Car, CarSize));
-		Set(traffic, "kamyon", Vehicle("kamyon", level.Truck, new Vector3(2.4f, 3, 8)));
-		Set(traffic, "otobus", Vehicle("otobus", level.Truck, new Vector3(2.4f, 3, 10)));
+		Set(traffic, "kamyon", Vehicle("kamyon", level.Truck, new Vector3(2.2f, 3, 8)));
+		Set(traffic, "otobus", Vehicle("otobus", level.Truck, new Vector3(2.2f, 3, 10)));
 
 		if (level.Scene == "BolumBir")
 		{
@@ -162,14 +162,14 @@ public static class Scenes
 			oncoming.arac = surucu;
 			oncoming.araba = Vehicle("araba", typeof(GelenAraba), CarSize);
 			oncoming.araba2 = Vehicle("araba2", typeof(GelenAraba), CarSize);
-			oncoming.araba3 = Vehicle("araba3", typeof(GelenKamyon), new Vector3(2.4f, 3, 8));
+			oncoming.araba3 = Vehicle("araba3", typeof(GelenKamyon), new Vector3(2.2f, 3, 8));
 			Shown("el", 100, 2, 8).AddComponent<elhareketi>();
 		}
 		if (level.Scene == "Bolumuc")
 			Thing("pauseBolum3", 0, 0, 0).AddComponent<pauseBolum3>();
 	}
 
-	static readonly Vector3 CarSize = new Vector3(2, 1.5f, 4);
+	static readonly Vector3 CarSize = new Vector3(1.6f, 1.5f, 4);
 
 	// Traffic: the level's script, a box, and signal lights that are off until a lane change.
 	static GameObject Vehicle(string name, Type script, Vector3 size)

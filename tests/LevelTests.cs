@@ -1,0 +1,165 @@
+// The levels' jobs (L1-L6), through each level as the start builds it.
+using System.Linq;
+using System.Reflection;
+using PreviewLabs;
+using UnityEngine;
+using Xunit;
+using static Game;
+
+public class LevelTests
+{
+	static readonly string[] TrafficNames = { "araba(Clone)", "araba2(Clone)", "araba3(Clone)", "kamyon(Clone)", "otobus(Clone)" };
+
+	// A level as the Menu leaves it, with its driving under way (Bolum5 holds the car for its count).
+	static Game Drive(string scene)
+	{
+		PlayerPrefs.SetInt("arac", 0);
+		var game = new Game();
+		game.Load(scene);
+		if (scene == "Bolum5") game.Run("frames 201");
+		return game;
+	}
+
+	[Theory]
+	[InlineData("BolumBir")]
+	[InlineData("Bolumiki")]
+	[InlineData("Bolumuc")]
+	[InlineData("BolumDort")]
+	[InlineData("Bolum5")]
+	[InlineData("Bolum6")]
+	public void ALevelPlaysFromCountdownToCrash(string scene)
+	{
+		PlayerPrefs.SetInt("arac", 0);
+		PlayerPrefs.SetInt("birikenPara", 100);
+		var game = new Game();
+		game.Load(scene);
+		Assert.StartsWith("car_01", Car.gameObject.name);
+		game.Run("frames 30");
+		Assert.Equal("3", Label("Countdown"));
+
+		bool trafficSeen = false;
+		for (int i = 0; i < 30; i++)
+		{
+			game.Run("touch 700 100", "frames 10");
+			GameObject[] traffic = TrafficNames.SelectMany(All).ToArray();
+			trafficSeen |= traffic.Length > 0;
+			Assert.All(traffic, t => Assert.InRange(t.transform.position.z, Car.position.z - 40, Car.position.z + 150));
+		}
+		Assert.True(trafficSeen);
+		Assert.False(Find("Countdown").GetComponent<GUIText>().enabled);
+		Assert.True(Speed > 0.14f);
+		float z = Car.position.z;
+		Assert.True(z > 20);
+		Assert.Equal(z, Find("Surucu").transform.position.z, 1);
+		Assert.Contains(All("yol(Clone)"), road => road.transform.position.z > z + 100);
+		Assert.All(All("yol(Clone)"), road => Assert.True(road.transform.position.z > z - 25));
+
+		game.Run("release", "frames 1");
+		Traffic("araba", Car.position.x, 2);
+		game.Run("frames 20");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("play kazasesi", game.Printed);
+		Assert.False(Car.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(new[] { "restart", "main menu" }, Drawn("button"));
+		string[] labels = Drawn("label");
+		Assert.Contains("MILES DRIVEN", labels);
+		Assert.Contains("CLOSE OVERTAKES", labels);
+		Assert.Contains("GAP PASSING", labels);
+		int total = int.Parse(labels[System.Array.IndexOf(labels, "TOTAL") + 1].Split(' ')[0]);
+		Assert.True(total > 0);
+		Assert.Equal(100 + total, PlayerPrefs.GetInt("birikenPara"));
+
+		game.Run("click main menu");
+		Assert.Equal("Menu", Engine.sceneName);
+		game.Run("frames 1");
+		Assert.Equal((100 + total).ToString(), Text("cash"));
+	}
+
+	[Theory]
+	[InlineData("BolumBir")]
+	[InlineData("Bolumiki")]
+	[InlineData("Bolumuc")]
+	[InlineData("BolumDort")]
+	[InlineData("Bolum5")]
+	[InlineData("Bolum6")]
+	public void LettingGoCoastsDownAndTheBrakeSlowsFaster(string scene)
+	{
+		var game = Drive(scene);
+		Speed = 0.5f;
+		game.Run("touch 700 100", "frames 10");
+		Assert.True(Speed > 0.5f);
+
+		float before = Speed;
+		game.Run("release", "frames 10");
+		Assert.Equal(before - 10 * 0.0003f, Speed, 4);
+
+		before = Speed;
+		game.Run("touch 100 100", "frames 10");
+		Assert.True(Speed < before - 0.1f);
+	}
+
+	[Theory]
+	[InlineData("BolumBir", 91.256f, 108.79f)]
+	[InlineData("Bolumiki", 93.8f, 106.06f)]
+	[InlineData("Bolumuc", 92f, 108f)]
+	[InlineData("BolumDort", 92f, 108f)]
+	[InlineData("Bolum5", 92f, 108f)]
+	[InlineData("Bolum6", 92f, 108f)]
+	public void TiltSteersWithinTheRoadAndLeansTheCar(string scene, float left, float right)
+	{
+		var game = Drive(scene);
+		Speed = 0.7f;
+		game.Run("tilt -1", "frames 25");
+		Assert.InRange(Car.position.x, right, right + 0.6f);
+		Assert.True(Car.rotation.z > 0);
+
+		game.Run("tilt 1", "frames 40");
+		Assert.InRange(Car.position.x, left - 0.6f, left);
+		Assert.True(Car.rotation.z < 0);
+	}
+
+	// Traffic in a lane, found to be one that changes lane, kept level with by the player's car.
+	[Theory]
+	[InlineData("BolumBir", 101.73f, 105f, 106f, 30f, 0.2f)]
+	[InlineData("Bolumiki", 95.363f, 100f, 101f, 30f, 0.2f)]
+	[InlineData("Bolumuc", 92.72f, 97f, 98f, 30f, 0.4f)]
+	[InlineData("BolumDort", 92.72f, 97f, 98f, 30f, 0.4f)]
+	[InlineData("Bolum5", 92.72f, 97f, 98f, 30f, 0.4f)]
+	[InlineData("Bolum6", 92.15812f, 96f, 97f, 100f, 0.5f)]
+	public void SomeTrafficChangesLaneWithItsSignalLitWhenTheLaneIsClear(string scene, float lane, float from, float to, float ahead, float speed)
+	{
+		var game = Drive(scene);
+		MonoBehaviour traffic = null;
+		while (traffic == null)
+		{
+			GameObject placed = Traffic("araba", lane, ahead);
+			game.Run("frames 1");
+			traffic = (MonoBehaviour)placed.GetComponent(typeof(MonoBehaviour));
+			if (!Engine.sceneObjects.Contains(placed) || !(bool)Field(traffic, "yonDegistirme"))
+			{
+				Object.Destroy(placed);
+				traffic = null;
+			}
+		}
+		Transform car = traffic.transform;
+		var signal = (GameObject)Field(traffic, "sagsinyal");
+		Speed = speed;
+
+		bool signalled = false;
+		for (int i = 0; i < 200 && !(car.position.x > from && car.position.x < to); i++)
+		{
+			game.Run("frames 1");
+			signalled |= signal != null && signal.renderer.enabled;
+		}
+		Assert.InRange(car.position.x, from, to);
+		game.Run("frames 1");
+		if (signal != null)
+		{
+			Assert.True(signalled);
+			Assert.False(signal.renderer.enabled);
+		}
+	}
+
+	static object Field(MonoBehaviour script, string name) =>
+		script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(script);
+}
