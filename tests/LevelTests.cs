@@ -16,7 +16,20 @@ public class LevelTests
 		PlayerPrefs.SetInt("arac", 0);
 		var game = new Game();
 		game.Load(scene);
+		Wait(game, scene);
+		return game;
+	}
+
+	static void Wait(Game game, string scene)
+	{
 		if (scene == "Bolum5") game.Run("frames 201");
+	}
+
+	// Driving, with the score counted (Bolumuc counts from 4.5 s).
+	static Game Scoring(string scene)
+	{
+		Game game = Drive(scene);
+		game.Run(scene == "Bolumuc" ? "frames 230" : "frames 30");
 		return game;
 	}
 
@@ -162,4 +175,201 @@ public class LevelTests
 
 	static object Field(MonoBehaviour script, string name) =>
 		script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(script);
+
+	[Theory]
+	[InlineData("BolumBir", 0.45f)]
+	[InlineData("Bolumiki", 0.65f)]
+	[InlineData("Bolumuc", 0.65f)]
+	[InlineData("BolumDort", 0.65f)]
+	[InlineData("Bolum5", 0.65f)]
+	[InlineData("Bolum6", 0.65f)]
+	public void ACloseOvertakeAboveTheLevelsSpeedScoresAHundredWithARisingFadingPopup(string scene, float speed)
+	{
+		var game = Scoring(scene);
+		Speed = speed;
+		Traffic("kamyon", 102.1f, 5);
+		game.Run("frames 20");
+
+		Assert.Equal("100", Label("Score"));
+		GameObject popup = Assert.Single(All("puanyazisi(Clone)"));
+		float y = popup.transform.position.y, alpha = popup.renderer.sharedMaterial.color.a;
+		game.Run("frames 5");
+		Assert.True(popup.transform.position.y > y);
+		Assert.True(popup.renderer.sharedMaterial.color.a < alpha);
+	}
+
+	[Theory]
+	[InlineData("BolumBir", 0.45f)]
+	[InlineData("Bolumiki", 0.65f)]
+	[InlineData("Bolumuc", 0.65f)]
+	[InlineData("BolumDort", 0.65f)]
+	[InlineData("Bolum5", 0.65f)]
+	[InlineData("Bolum6", 0.65f)]
+	public void PassingThroughTheGapBetweenTwoCarsWhileTiltingScoresAThousand(string scene, float speed)
+	{
+		var game = Scoring(scene);
+		Speed = speed;
+		Traffic("kamyon", 97, 1);
+		Traffic("kamyon", 103, 6);
+		game.Run("tilt 0.2");
+		for (int i = 0; i < 10 && Label("Score") != "1000"; i++) game.Run("frames 1");
+
+		Assert.Equal("1000", Label("Score"));
+		Assert.Single(All("puanyazisi1000(Clone)"));
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Theory]
+	[InlineData(50, true)]
+	[InlineData(500, false)]
+	public void ACrashShowsANewHighScoreOnlyWhenItIsBeaten(int best, bool beaten)
+	{
+		PlayerPrefs.SetInt("score1", best);
+		var game = Scoring("Bolumuc");
+		Speed = 0.65f;
+		Traffic("kamyon", 102.1f, 5);
+		game.Run("frames 20");
+		Assert.Equal("100", Label("Score"));
+		Traffic("araba", Car.position.x, 0);
+		game.Run("frames 2");
+
+		Assert.Equal(beaten, Drawn("label").Contains("NEW HIGHSCORE"));
+		Assert.Equal(beaten ? 100 : best, PlayerPrefs.GetInt("score1"));
+	}
+
+	[Theory]
+	[InlineData("BolumBir")]
+	[InlineData("Bolumiki")]
+	[InlineData("Bolumuc")]
+	[InlineData("BolumDort")]
+	[InlineData("Bolum5")]
+	[InlineData("Bolum6")]
+	public void ThePauseButtonStopsTheGameUntilResumedAndOffersRestartAndMainMenu(string scene)
+	{
+		var game = Drive(scene);
+		game.Run("click pause", "frames 1");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(new[] { "pause", "gazPedali400", "frenPedali400", "Resume Game", "Restart Game", "Main Menu" }, Drawn("button"));
+		float z = Car.position.z;
+		game.Run("frames 20");
+		Assert.Equal(z, Car.position.z);
+		game.Run("click Resume Game", "frames 5");
+		Assert.True(Car.position.z > z);
+
+		game.Run("click pause", "frames 1", "click Restart Game", "frames 1");
+		Assert.Equal(scene, Engine.sceneName);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Car.position.z < z);
+
+		Wait(game, scene);
+		game.Run("click pause", "frames 1", "click Main Menu");
+		Assert.Equal("Menu", Engine.sceneName);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Theory]
+	[InlineData("BolumBir")]
+	[InlineData("Bolumiki")]
+	[InlineData("Bolumuc")]
+	[InlineData("BolumDort")]
+	[InlineData("Bolum5")]
+	[InlineData("Bolum6")]
+	public void TheBackKeyAsksToRateTheGame(string scene)
+	{
+		var game = Drive(scene);
+		game.Run("key Escape");
+
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("PLEASE RATE GAME", Drawn("label"));
+		Assert.Equal(new[] { "QUIT", "RATE" }, Drawn("button"));
+		Assert.Contains("open market://details?id=com.example.trafficracer", game.Run("click RATE"));
+	}
+
+	[Fact]
+	public void BolumucLightsTheBrakeLightsOnBrakingAndFlashesTheHeadlightsAtSomethingAheadAtTopSpeed()
+	{
+		var game = Drive("Bolumuc");
+		game.Run("touch 100 100", "frames 1");
+		Assert.True(Shown("solisik") && Shown("sagisik"));
+		game.Run("touch 700 100", "frames 1");
+		Assert.False(Shown("solisik") || Shown("sagisik"));
+
+		game.Run("release", "frames 250");
+		Speed = 0.8f;
+		Traffic("kamyon", Car.position.x, 22);
+		bool lit = false, dark = false;
+		for (int i = 0; i < 10; i++)
+		{
+			game.Run("frames 1");
+			bool on = Find("sagfar").light.enabled && Find("solfar").light.enabled;
+			lit |= on;
+			dark |= !on;
+		}
+		Assert.True(lit && dark);
+	}
+
+	[Fact]
+	public void BolumucsPauseObjectOffersResumeRestartAndQuit()
+	{
+		var game = Drive("Bolumuc");
+		game.Run("send pauseBolum3 OnMouseDown", "frames 1");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(new[] { "Resume Game", "Restart Game", "Quit Game" }, Drawn("button").Take(3));
+		game.Run("click Resume Game");
+		Assert.Equal(1, Time.timeScale);
+
+		game.Run("frames 20");
+		float z = Car.position.z;
+		game.Run("send pauseBolum3 OnMouseDown", "frames 1", "click Restart Game", "frames 1");
+		Assert.Equal("Bolumuc", Engine.sceneName);
+		Assert.True(Car.position.z < z);
+
+		game.Run("send pauseBolum3 OnMouseDown", "frames 1", "click Quit Game");
+		Assert.Equal("Menu", Engine.sceneName);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void Bolum5HoldsTheCarStillUntilItsCountIsDone()
+	{
+		PlayerPrefs.SetInt("arac", 0);
+		var game = new Game();
+		game.Load("Bolum5");
+		Assert.Equal("4", Label("countdown"));
+		game.Run("touch 700 100", "frames 120");
+		Assert.Equal("2", Label("countdown"));
+		Assert.Equal(0, Car.position.z);
+
+		game.Run("frames 90");
+		Assert.False(Find("countdown").GetComponent<GUIText>().enabled);
+		Assert.True(Car.position.z > 0);
+	}
+
+	[Fact]
+	public void BolumBirHasOncomingTrafficAndASwingingBlinkingHandHint()
+	{
+		var game = Drive("BolumBir");
+		float handX = Find("el").transform.position.x;
+		bool boxShown = false, boxHidden = false;
+		for (int i = 0; i < 50; i++)
+		{
+			game.Run("frames 1");
+			boxShown |= Drawn("box").Length > 0;
+			boxHidden |= Drawn("box").Length == 0;
+		}
+		Assert.True(boxShown && boxHidden);
+		Assert.NotEqual(handX, Find("el").transform.position.x);
+
+		GameObject[] oncoming = { };
+		for (int i = 0; i < 200 && oncoming.Length == 0; i++)
+		{
+			game.Run("frames 1");
+			oncoming = Engine.sceneObjects.Where(o => o.GetComponent<GelenAraba>() != null || o.GetComponent<GelenKamyon>() != null).ToArray();
+		}
+		Assert.NotEmpty(oncoming);
+		Assert.All(oncoming, o => Assert.True(o.transform.position.x < 99));
+		float z = oncoming[0].transform.position.z;
+		game.Run("frames 5");
+		Assert.True(oncoming[0].transform.position.z < z);
+	}
 }
