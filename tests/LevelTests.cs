@@ -8,6 +8,7 @@ using static Game;
 
 public class LevelTests
 {
+	public static readonly TheoryData<string> Levels = new TheoryData<string> { "BolumBir", "Bolumiki", "Bolumuc", "BolumDort", "Bolum5", "Bolum6" };
 	static readonly string[] TrafficNames = { "araba(Clone)", "araba2(Clone)", "araba3(Clone)", "kamyon(Clone)", "otobus(Clone)" };
 
 	// A level as the Menu leaves it, with its driving under way (Bolum5 holds the car for its count).
@@ -25,21 +26,17 @@ public class LevelTests
 		if (scene == "Bolum5") game.Run("frames 201");
 	}
 
-	// Driving, with the score counted (Bolumuc counts from 4.5 s).
+	// Driving above the speed that scores (0.4 in BolumBir, 0.6 elsewhere), with the score counted (Bolumuc counts from 4.5 s).
 	static Game Scoring(string scene)
 	{
 		Game game = Drive(scene);
 		game.Run(scene == "Bolumuc" ? "frames 230" : "frames 30");
+		Speed = scene == "BolumBir" ? 0.45f : 0.65f;
 		return game;
 	}
 
 	[Theory]
-	[InlineData("BolumBir")]
-	[InlineData("Bolumiki")]
-	[InlineData("Bolumuc")]
-	[InlineData("BolumDort")]
-	[InlineData("Bolum5")]
-	[InlineData("Bolum6")]
+	[MemberData(nameof(Levels))]
 	public void ALevelPlaysFromCountdownToCrash(string scene)
 	{
 		PlayerPrefs.SetInt("arac", 0);
@@ -89,12 +86,7 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData("BolumBir")]
-	[InlineData("Bolumiki")]
-	[InlineData("Bolumuc")]
-	[InlineData("BolumDort")]
-	[InlineData("Bolum5")]
-	[InlineData("Bolum6")]
+	[MemberData(nameof(Levels))]
 	public void LettingGoCoastsDownAndTheBrakeSlowsFaster(string scene)
 	{
 		var game = Drive(scene);
@@ -177,16 +169,10 @@ public class LevelTests
 		script.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(script);
 
 	[Theory]
-	[InlineData("BolumBir", 0.45f)]
-	[InlineData("Bolumiki", 0.65f)]
-	[InlineData("Bolumuc", 0.65f)]
-	[InlineData("BolumDort", 0.65f)]
-	[InlineData("Bolum5", 0.65f)]
-	[InlineData("Bolum6", 0.65f)]
-	public void ACloseOvertakeAboveTheLevelsSpeedScoresAHundredWithARisingFadingPopup(string scene, float speed)
+	[MemberData(nameof(Levels))]
+	public void ACloseOvertakeAboveTheLevelsSpeedScoresAHundredWithARisingFadingPopup(string scene)
 	{
 		var game = Scoring(scene);
-		Speed = speed;
 		Traffic("kamyon", 102.1f, 5);
 		game.Run("frames 20");
 
@@ -199,16 +185,10 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData("BolumBir", 0.45f)]
-	[InlineData("Bolumiki", 0.65f)]
-	[InlineData("Bolumuc", 0.65f)]
-	[InlineData("BolumDort", 0.65f)]
-	[InlineData("Bolum5", 0.65f)]
-	[InlineData("Bolum6", 0.65f)]
-	public void PassingThroughTheGapBetweenTwoCarsWhileTiltingScoresAThousand(string scene, float speed)
+	[MemberData(nameof(Levels))]
+	public void PassingThroughTheGapBetweenTwoCarsWhileTiltingScoresAThousand(string scene)
 	{
 		var game = Scoring(scene);
-		Speed = speed;
 		Traffic("kamyon", 97, 1);
 		Traffic("kamyon", 103, 6);
 		game.Run("tilt 0.2");
@@ -226,7 +206,6 @@ public class LevelTests
 	{
 		PlayerPrefs.SetInt("score1", best);
 		var game = Scoring("Bolumuc");
-		Speed = 0.65f;
 		Traffic("kamyon", 102.1f, 5);
 		game.Run("frames 20");
 		Assert.Equal("100", Label("Score"));
@@ -238,12 +217,7 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData("BolumBir")]
-	[InlineData("Bolumiki")]
-	[InlineData("Bolumuc")]
-	[InlineData("BolumDort")]
-	[InlineData("Bolum5")]
-	[InlineData("Bolum6")]
+	[MemberData(nameof(Levels))]
 	public void ThePauseButtonStopsTheGameUntilResumedAndOffersRestartAndMainMenu(string scene)
 	{
 		var game = Drive(scene);
@@ -268,12 +242,7 @@ public class LevelTests
 	}
 
 	[Theory]
-	[InlineData("BolumBir")]
-	[InlineData("Bolumiki")]
-	[InlineData("Bolumuc")]
-	[InlineData("BolumDort")]
-	[InlineData("Bolum5")]
-	[InlineData("Bolum6")]
+	[MemberData(nameof(Levels))]
 	public void TheBackKeyAsksToRateTheGame(string scene)
 	{
 		var game = Drive(scene);
