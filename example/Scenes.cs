@@ -153,7 +153,7 @@ public static class Scenes
 		Set(traffic, "araba", Vehicle("araba", level.Car, CarSize));
 		Set(traffic, "araba2", Vehicle("araba2", level.Car, CarSize));
 		Set(traffic, "araba3", Vehicle("araba3", level.Car, CarSize));
-		Set(traffic, "kamyon", Vehicle("kamyon", level.Truck, new Vector3(2.2f, 3, 8)));
+		Set(traffic, "kamyon", Vehicle("kamyon", level.Truck, TruckSize));
 		Set(traffic, "otobus", Vehicle("otobus", level.Truck, new Vector3(2.2f, 3, 10)));
 
 		if (level.Scene == "BolumBir")
@@ -162,14 +162,14 @@ public static class Scenes
 			oncoming.arac = surucu;
 			oncoming.araba = Vehicle("araba", typeof(GelenAraba), CarSize);
 			oncoming.araba2 = Vehicle("araba2", typeof(GelenAraba), CarSize);
-			oncoming.araba3 = Vehicle("araba3", typeof(GelenKamyon), new Vector3(2.2f, 3, 8));
+			oncoming.araba3 = Vehicle("araba3", typeof(GelenKamyon), TruckSize);
 			Shown("el", 100, 2, 8).AddComponent<elhareketi>();
 		}
 		if (level.Scene == "Bolumuc")
 			Thing("pauseBolum3", 0, 0, 0).AddComponent<pauseBolum3>();
 	}
 
-	static readonly Vector3 CarSize = new Vector3(1.6f, 1.5f, 4);
+	static readonly Vector3 CarSize = new Vector3(1.6f, 1.5f, 4), TruckSize = new Vector3(2.2f, 3, 8);
 
 	// Traffic: the level's script, a box, and signal lights that are off until a lane change.
 	static GameObject Vehicle(string name, Type script, Vector3 size)
