@@ -110,17 +110,19 @@ public class LevelTests
 	[InlineData("BolumDort", 92f, 108f)]
 	[InlineData("Bolum5", 92f, 108f)]
 	[InlineData("Bolum6", 92f, 108f)]
-	public void TiltSteersWithinTheRoadAndLeansTheCar(string scene, float left, float right)
+	public void TiltSteersWithinTheRoadAndLeansTheCarKeepingItsHeight(string scene, float left, float right)
 	{
 		var game = Drive(scene);
 		Speed = 0.7f;
 		game.Run("tilt -1", "frames 25");
 		Assert.InRange(Car.position.x, right, right + 0.6f);
 		Assert.True(Car.rotation.z > 0);
+		Assert.Equal(0.5f, Car.position.y, 0.01f);
 
 		game.Run("tilt 1", "frames 40");
 		Assert.InRange(Car.position.x, left - 0.6f, left);
 		Assert.True(Car.rotation.z < 0);
+		Assert.Equal(0.5f, Car.position.y, 0.01f);
 	}
 
 	// Traffic in a lane, found to be one that changes lane, kept level with by the player's car.

@@ -131,8 +131,8 @@ public class hareketBolum6 : MonoBehaviour {
             Vector3 oldang = Vector3.zero;
             oldang.x = -Input.acceleration.y;
 
-            if(oldang.x<0) if(transform.position.x>92) transform.Translate ((float)(oldang.x*aracx*hiz*Time.deltaTime*50), 0 ,0);
-            if(oldang.x>0) if(transform.position.x<108) transform.Translate ((float)(oldang.x*aracx*hiz*Time.deltaTime*50), 0 ,0);
+            if(oldang.x<0) if(transform.position.x>92) transform.Translate ((float)(oldang.x*aracx*hiz*Time.deltaTime*50), 0 ,0, Space.World);
+            if(oldang.x>0) if(transform.position.x<108) transform.Translate ((float)(oldang.x*aracx*hiz*Time.deltaTime*50), 0 ,0, Space.World);
             Quaternion donus = transform.rotation;
             donus.y = oldang.x*0.06f;
             transform.rotation = donus;

@@ -154,13 +154,13 @@ public class hareketscriptbolum4 : MonoBehaviour {
 		 if(dir.x < 0)
 		 {
 		 	if(transform.position.x > 92)
-		 	transform.Translate((float)(dir.x*aracx*hiz*Time.deltaTime*50),0,0,Space.Self);
+		 	transform.Translate((float)(dir.x*aracx*hiz*Time.deltaTime*50),0,0,Space.World);
 		 }
 		 
 		 if(dir.x > 0)
 		 {
 		 	if(transform.position.x < 108)
-		  	transform.Translate((float)(dir.x*aracx*hiz*Time.deltaTime*50),0,0,Space.Self); 
+		  	transform.Translate((float)(dir.x*aracx*hiz*Time.deltaTime*50),0,0,Space.World); 
 		 }
 		 Quaternion rotation = transform.rotation;
 		 rotation.y = dir.x *0.06f;
