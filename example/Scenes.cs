@@ -1,5 +1,6 @@
 // The scenes, built in code as the Unity editor laid them out: the Menu and the six levels.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static class Scenes
@@ -16,8 +17,12 @@ public static class Scenes
 		new Level("Bolum6", typeof(hareketBolum6), typeof(ArabaScriptBolum6), typeof(KamyonScriptBolum6), typeof(AracOlusturmaBolum6), typeof(YolOlusturmaBolum6), "yol", typeof(YolSilmeBolum6), typeof(terrainSilme)),
 	};
 
+	// One material a car, drawn on that car in the Menu and in the levels, as one asset: made at each start.
+	static Material[] paints;
+
 	public static void Register()
 	{
+		paints = Enumerable.Range(1, 18).Select(i => new Material($"car_{i:00}")).ToArray();
 		Engine.scenes["Menu"] = Menu;
 		foreach (Level level in Levels)
 			Engine.scenes[level.Scene] = () => Build(level);
@@ -56,6 +61,7 @@ public static class Scenes
 		for (int i = 1; i <= 18; i++)
 		{
 			GameObject car = Engine.Prefab(Shown($"car_{i:00}", 0, 0, 0));
+			car.renderer.sharedMaterial = paints[i - 1];
 			Set(cars, "car" + i, car);
 			Set(cars, "material" + i, car.renderer.sharedMaterial);
 		}
@@ -99,6 +105,7 @@ public static class Scenes
 		GameObject Car(int number)
 		{
 			GameObject car = Shown($"car_{number:00}", 0, 0.5f, 0);
+			car.renderer.sharedMaterial = paints[number - 1];
 			car.AddComponent<BoxCollider>().size = CarSize;
 			car.AddComponent<AudioSource>();
 			Component driving = car.AddComponent(level.Driving);

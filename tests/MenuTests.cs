@@ -83,13 +83,17 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void RecolouringTheShownCarIsSavedUnderItsName()
+	public void RecolouringTheShownCarIsSavedUnderItsNameAndDrivenInThatColour()
 	{
 		var game = new Game();
 		game.Run("send arabasirasi renkdegistir 2", "frames 1");
 
 		Assert.Equal(Color.gray, Assert.Single(All("car_01(Clone)")).renderer.sharedMaterial.color);
 		Assert.Equal(2, PlayerPrefs.GetInt("car_01(Clone)"));
+
+		game.Run("tap singlePlayer", "frames 30", "tap ileri", "frames 30", "tap harita1", "frames 30");
+		Assert.Equal("Bolumiki", Engine.sceneName);
+		Assert.Equal(Color.gray, Assert.Single(All("car_01(Clone)")).renderer.sharedMaterial.color);
 	}
 
 	[Fact]
