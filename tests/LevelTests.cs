@@ -199,6 +199,19 @@ public class LevelTests
 		Assert.Equal("1000", Label("Score"));
 		Assert.Single(All("puanyazisi1000(Clone)"));
 		Assert.Equal(1, Time.timeScale);
+
+		// Through a gap either way round, tilting to its open side, and through it once: one +1000.
+		foreach ((int side, int ahead) in new[] { (1, 12), (-1, 8) })
+		{
+			game = Scoring(scene);
+			Speed = 0.61f;
+			Traffic("kamyon", 100 - 4.64f * side, 0);
+			Traffic("kamyon", 100 + 4 * side, ahead);
+			game.Run($"tilt {0.16f * side}", "frames 30");
+			Assert.Single(All("puanyazisi1000(Clone)"));
+			Assert.InRange(int.Parse(Label("Score")), 1000, 1099);
+			Assert.Equal(1, Time.timeScale);
+		}
 	}
 
 	[Theory]

@@ -247,7 +247,7 @@ public class hareket : UnityEngine.MonoBehaviour
 				}
 				else if (UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a - k / 2), (float)b, (float)(c + j / 2)), new UnityEngine.Vector3((float)(a - k / 2 - 4), (float)b, (float)(c + j / 2 + 3))) && UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a + k / 2), (float)b, (float)(c - j / 2)), new UnityEngine.Vector3((float)(a + k / 2 + 4), (float)b, (float)(c - j / 2 - 3))))
 				{
-					if (-UnityEngine.Input.acceleration.y < -0.1f && makas == 0)
+					if (-UnityEngine.Input.acceleration.y > 0.1f && makas == 0)
 					{
 						makas = 1;
 						puan += 1000;

@@ -270,7 +270,7 @@ public virtual void Start()
 					  }
            }
 		
-		   if( Physics.Linecast(new Vector3((float)(x + k/2),(float)y,(float)z), new Vector3((float)(x + k/2+2), (float)y, (float)z)) ) {
+		   else if( Physics.Linecast(new Vector3((float)(x + k/2),(float)y,(float)z), new Vector3((float)(x + k/2+2), (float)y, (float)z)) ) {
                 if(makas==0)
 				{
 				makas=1;

@@ -247,14 +247,17 @@ public class hareketBolum3 : MonoBehaviour
 					Object.Instantiate(puanyazisi1000, new Vector3((float)x, (float)(y + 5.0), (float)z), Quaternion.identity);
 				}
 			}
-			else if (Physics.Linecast(new Vector3((float)(x - k / 2.0), (float)y, (float)(z + j / 2.0)), new Vector3((float)(x - k / 2.0 - 6.0), (float)y, (float)(z + j / 2.0 + 5.0))) && Physics.Linecast(new Vector3((float)(x + k / 2.0), (float)y, (float)(z - j / 2.0)), new Vector3((float)(x + k / 2.0 + 6.0), (float)y, (float)(z - j / 2.0 - 5.0))) && !(-Input.acceleration.y <= 0.1f) && makas == 0)
+			else if (Physics.Linecast(new Vector3((float)(x - k / 2.0), (float)y, (float)(z + j / 2.0)), new Vector3((float)(x - k / 2.0 - 6.0), (float)y, (float)(z + j / 2.0 + 5.0))) && Physics.Linecast(new Vector3((float)(x + k / 2.0), (float)y, (float)(z - j / 2.0)), new Vector3((float)(x + k / 2.0 + 6.0), (float)y, (float)(z - j / 2.0 - 5.0))))
 			{
-				makas = 1;
-				puan += 1000;
-				atilanmakas++;
-				Object.Instantiate(puanyazisi1000, new Vector3((float)x, (float)(y + 5.0), (float)z), Quaternion.identity);
+				if (!(-Input.acceleration.y <= 0.1f) && makas == 0)
+				{
+					makas = 1;
+					puan += 1000;
+					atilanmakas++;
+					Object.Instantiate(puanyazisi1000, new Vector3((float)x, (float)(y + 5.0), (float)z), Quaternion.identity);
+				}
 			}
-			if (Physics.Linecast(new Vector3((float)(x + k / 2.0), (float)y, (float)z), new Vector3((float)(x + k / 2.0 + 2.3f), (float)y, (float)z)))
+			else if (Physics.Linecast(new Vector3((float)(x + k / 2.0), (float)y, (float)z), new Vector3((float)(x + k / 2.0 + 2.3f), (float)y, (float)z)))
 			{
 				if (makas == 0)
 				{
