@@ -55,18 +55,22 @@ public class MenuTests
 	[Fact]
 	public void EnoughCoinsBuyTheShownCarAndItIsSavedAtOnce()
 	{
-		PlayerPrefs.SetInt("birikenPara", 5000);
+		PlayerPrefs.SetInt("birikenPara", 8000);
 		var game = new Game();
 		game.Run("tap singlePlayer", "frames 30");
 		for (int i = 0; i < 8; i++) game.Run("tap sagok");
 		Assert.True(Shown("lockObject"));
 
 		game.Run("tap buy");
-		Assert.Equal("2000", Text("cash"));
-		Assert.Equal("2000", Text("cash1"));
+		Assert.Equal("5000", Text("cash"));
+		Assert.Equal("5000", Text("cash1"));
 		Assert.False(Shown("lockObject") || Shown("buy"));
 		Assert.True(Find("ileri").collider.enabled);
 		Assert.Contains("int car_09(Clone)lock 1", File.ReadAllLines("PlayerPrefs.txt"));
+
+		// The hidden buy button takes no second price.
+		game.Run("tap buy");
+		Assert.Equal("5000", Text("cash"));
 	}
 
 	[Fact]

@@ -100,7 +100,7 @@ public class clickEvent : MonoBehaviour {
 							
 									}else if(hit.collider.gameObject == geri || hit.collider.gameObject == geri2 ){
 											StartCoroutine (RotateObject (kamera.transform, Vector3.up* -90, 0.5f));
-									}else if(hit.collider.gameObject == buy )
+									}else if(hit.collider.gameObject == buy && buy.renderer.enabled)
 									{
 										
 											script.satinAl();
