@@ -1,4 +1,5 @@
 // The levels' jobs (L1-L6), through each level as the start builds it.
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using PreviewLabs;
@@ -78,6 +79,7 @@ public class LevelTests
 		int total = int.Parse(labels[System.Array.IndexOf(labels, "TOTAL") + 1].Split(' ')[0]);
 		Assert.True(total > 0);
 		Assert.Equal(100 + total, PlayerPrefs.GetInt("birikenPara"));
+		Assert.Contains($"int birikenPara {100 + total}", File.ReadAllLines("PlayerPrefs.txt"));
 
 		game.Run("click main menu");
 		Assert.Equal("Menu", Engine.sceneName);

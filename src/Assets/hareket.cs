@@ -408,6 +408,7 @@ public class hareket : UnityEngine.MonoBehaviour
 					}
 
 					bikere = false;
+					PreviewLabs.PlayerPrefs.Flush();
 				}
 			}
 		}

@@ -301,6 +301,7 @@ public class hareketBolum6 : MonoBehaviour {
                             PreviewLabs.PlayerPrefs.SetInt("birikenPara",birikenPara + (sonkonum-ilkkonum)/10+(yandangecme*10)+(atilanmakas*1000));
                 }
                 bikere = false;
+                PreviewLabs.PlayerPrefs.Flush();
             }
     }
 }

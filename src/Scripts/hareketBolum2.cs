@@ -472,6 +472,7 @@ public virtual void Start()
 				   
 				   }
 				   bikere=false;
+				   PreviewLabs.PlayerPrefs.Flush();
 				}
 				  
 			   

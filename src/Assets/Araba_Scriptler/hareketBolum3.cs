@@ -404,6 +404,7 @@ public class hareketBolum3 : MonoBehaviour
 					PlayerPrefs.SetInt("birikenPara", (sonkonum - ilkkonum) / 10 + birikenPara + yandangecme * 10 + atilanmakas * 1000);
 				}
 				bikere = false;
+				PlayerPrefs.Flush();
 			}
 		}
 	}

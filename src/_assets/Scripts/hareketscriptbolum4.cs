@@ -363,6 +363,7 @@ public class hareketscriptbolum4 : MonoBehaviour {
 	     				PreviewLabs.PlayerPrefs.SetInt("birikenPara",birikenPara + ((sonkonum-ilkkonum)/10 + yandangecme*10 + atilanmakas*1000));
 	     			}
 	     		bikere = false;
+	     		PreviewLabs.PlayerPrefs.Flush();
 	     		}
 	    }    
 	}
