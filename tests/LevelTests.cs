@@ -100,6 +100,12 @@ public class LevelTests
 		game.Run("release", "frames 10");
 		Assert.Equal(before - 10 * 0.0003f, Speed, 4);
 
+		// A finger slid up off the gas pedal coasts too.
+		game.Run("touch 700 100", "frames 1", "touch 700 400");
+		before = Speed;
+		game.Run("frames 10");
+		Assert.Equal(before - 10 * 0.0003f, Speed, 4);
+
 		before = Speed;
 		game.Run("touch 100 100", "frames 10");
 		Assert.True(Speed < before - 0.1f);

@@ -88,6 +88,8 @@ public class hareketscriptbolum4 : MonoBehaviour {
 						{
 							frendugme = true;
 						}
+						else
+							frendugme = false;
 					}
 					else{
 						frendugme = false;
@@ -98,6 +100,8 @@ public class hareketscriptbolum4 : MonoBehaviour {
 						{
 							hizdugme = true;
 						}
+						else
+							hizdugme = false;
 					}
 					else{
 						hizdugme = false;
