@@ -140,14 +140,16 @@ public class LevelTests
 	[InlineData("Bolumuc", 92.72f, 97f, 98f, 30f, 0.4f)]
 	[InlineData("BolumDort", 92.72f, 97f, 98f, 30f, 0.4f)]
 	[InlineData("Bolum5", 92.72f, 97f, 98f, 30f, 0.4f)]
-	[InlineData("Bolum6", 92.15812f, 96f, 97f, 100f, 0.5f)]
-	public void SomeTrafficChangesLaneWithItsSignalLitWhenTheLaneIsClear(string scene, float lane, float from, float to, float ahead, float speed)
+	[InlineData("BolumDort", 92.72f, 97f, 98f, 30f, 0.4f, "kamyon")]
+	[InlineData("Bolum6", 92.15812f, 96f, 97f, 30f, 0.6f)]
+	[InlineData("Bolum6", 92.15812f, 96f, 97f, 30f, 0.6f, "kamyon")]
+	public void SomeTrafficChangesLaneWithItsSignalLitWhenTheLaneIsClear(string scene, float lane, float from, float to, float ahead, float speed, string prefab = "araba")
 	{
 		var game = Drive(scene);
 		MonoBehaviour traffic = null;
 		while (traffic == null)
 		{
-			GameObject placed = Traffic("araba", lane, ahead);
+			GameObject placed = Traffic(prefab, lane, ahead);
 			game.Run("frames 1");
 			traffic = (MonoBehaviour)placed.GetComponent(typeof(MonoBehaviour));
 			if (!Engine.sceneObjects.Contains(placed) || !(bool)Field(traffic, "yonDegistirme"))

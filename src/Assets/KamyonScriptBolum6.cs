@@ -166,7 +166,7 @@ public virtual void  Update ()
 public virtual void  SeritDegisimi ()
 	{
 	   if(yonDegistirme==true){
-		   if(transform.position.z-surucu.transform.position.z>=oha)
+		   if(transform.position.z-surucu.transform.position.z<oha)
 		   {
 	if(c==1)//96,97
 		   	saga();

@@ -127,7 +127,7 @@ public class kamyonscriptbolum4 : MonoBehaviour {
 	public void SeritDegisimi () {
 		if(yonDegistirme == true)
 		{
-			if(transform.position.z - surucu.transform.position.z >= oha)
+			if(transform.position.z - surucu.transform.position.z < oha)
 			{
 				if(c==1)
 					saga();
