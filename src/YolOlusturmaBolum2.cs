@@ -56,7 +56,7 @@ public class YolOlusturmaBolum2 : MonoBehaviour
 		if (!(y - konum >= 120))
 		{
 			UnityEngine.Object.Instantiate(yol, new Vector3(100f, 0.06f, y), Quaternion.identity);
-			y = (int)((float)y + 19.95f);
+			y = (int)(y + 19.95f);
 		}
 	}
 }

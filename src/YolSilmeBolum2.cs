@@ -16,7 +16,7 @@ public class YolSilmeBolum2 : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		konum = surucu.transform.position.z;
-		if (!(konum - (double)transform.position.z <= 20))
+		if (!(konum - transform.position.z <= 20))
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

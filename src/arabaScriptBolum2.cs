@@ -140,7 +140,7 @@ public class arabaScriptBolum2 : MonoBehaviour
 	public virtual void SeritDegisimi()
 	{
 		bool dogru = true;
-		if (yonDegistirme == dogru && !((double)transform.position.z - surucu.transform.position.z >= (double)oha))
+		if (yonDegistirme == dogru && !((double)transform.position.z - surucu.transform.position.z >= oha))
 		{
 			if (c == 1)
 			{
@@ -150,7 +150,7 @@ public class arabaScriptBolum2 : MonoBehaviour
 			{
 				SoluKontrolEt();
 			}
-			if (!(konum <= (double)a) && !(konum >= (double)b))
+			if (!(konum <= a) && !(konum >= b))
 			{
 				yonDegistirme = false;
 			}

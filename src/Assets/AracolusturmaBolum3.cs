@@ -51,7 +51,7 @@ public class AracolusturmaBolum3 : MonoBehaviour {
 
 			aralik = Random.Range (90,140);
 			obje = araclar [Random.Range (0, 5)];
-			Instantiate (obje, new Vector3 ((float)gidisSeritleri [Random.Range (0, 4)],(float)obje.transform.position.y, (float)(konum+aralik)), Quaternion.identity);
+			Instantiate (obje, new Vector3 ((float)gidisSeritleri [Random.Range (0, 4)], obje.transform.position.y, (float)(konum+aralik)), Quaternion.identity);
 		}
 	}
 }

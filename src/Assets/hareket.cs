@@ -91,39 +91,39 @@ public class hareket : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		{
-			box = (UnityEngine.BoxCollider)((UnityEngine.Component)((UnityEngine.Component)this).transform).collider;
-			j = box.size.z * ((UnityEngine.Component)this).transform.localScale.z;
-			k = box.size.x * ((UnityEngine.Component)this).transform.localScale.x;
+			box = (UnityEngine.BoxCollider)transform.collider;
+			j = box.size.z * transform.localScale.z;
+			k = box.size.x * transform.localScale.x;
 			makas = 0;
 			UnityEngine.Screen.orientation = UnityEngine.ScreenOrientation.LandscapeLeft;
 			UnityEngine.Screen.sleepTimeout = -1;
 			int a = 1;
-			UnityEngine.Vector3 b = ((UnityEngine.Component)this).transform.localScale;
-			float ag = b.x = (float)a;
+			UnityEngine.Vector3 b = transform.localScale;
+			float ag = b.x = a;
 			UnityEngine.Vector3 ah;
-			((UnityEngine.Component)this).transform.localScale = ah = b;
+			transform.localScale = ah = b;
 			int c = 1;
-			UnityEngine.Vector3 i = ((UnityEngine.Component)this).transform.localScale;
-			float ai = i.y = (float)c;
+			UnityEngine.Vector3 i = transform.localScale;
+			float ai = i.y = c;
 			UnityEngine.Vector3 aj;
-			((UnityEngine.Component)this).transform.localScale = aj = i;
+			transform.localScale = aj = i;
 			int t = 1;
-			UnityEngine.Vector3 y = ((UnityEngine.Component)this).transform.localScale;
-			float ak = y.z = (float)t;
+			UnityEngine.Vector3 y = transform.localScale;
+			float ak = y.z = t;
 			UnityEngine.Vector3 al;
-			((UnityEngine.Component)this).transform.localScale = al = y;
+			transform.localScale = al = y;
 			sphere = UnityEngine.GameObject.Find("Surucu");
-			((UnityEngine.MonoBehaviour)this).InvokeRepeating("puanlama", 0.5f, 0.1f);
+			InvokeRepeating("puanlama", 0.5f, 0.1f);
 			hiz = 0.1f;
-			guiText1 = (object)UnityEngine.GameObject.FindWithTag("Player").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
-			ilkkonum = (int)((UnityEngine.Component)this).transform.position.z;
-			countdown = (object)UnityEngine.GameObject.FindWithTag("Finish").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
-			score = (object)UnityEngine.GameObject.FindWithTag("Respawn").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
+			guiText1 = UnityEngine.GameObject.FindWithTag("Player").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
+			ilkkonum = (int)transform.position.z;
+			countdown = UnityEngine.GameObject.FindWithTag("Finish").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
+			score = UnityEngine.GameObject.FindWithTag("Respawn").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
 			aracoz = PreviewLabs.PlayerPrefs.GetString("currentArac");
 			aracz = double.Parse(aracoz.Substring(0, 1)) / 10000;
 			aracx = double.Parse(aracoz.Substring(1, 1)) / 5;
 			aracc = double.Parse(aracoz.Substring(2, 1)) / 10000;
-			((UnityEngine.MonoBehaviour)this).InvokeRepeating("Countdown", 0.5f, 1f);
+			InvokeRepeating("Countdown", 0.5f, 1f);
 		}
 	}
 
@@ -180,12 +180,12 @@ public class hareket : UnityEngine.MonoBehaviour
 		{
 			if (!isCrashed)
 			{
-				((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.forward * hiz * 100 * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
+				transform.Translate(UnityEngine.Vector3.forward * hiz * 100 * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
 				sphere.transform.Translate(UnityEngine.Vector3.forward * hiz * 100 * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
 			}
 			else
 			{
-				((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.forward * 0, UnityEngine.Space.World);
+				transform.Translate(UnityEngine.Vector3.forward * 0, UnityEngine.Space.World);
 				sphere.transform.Translate(UnityEngine.Vector3.forward * 0, UnityEngine.Space.World);
 			}
 		}
@@ -197,21 +197,21 @@ public class hareket : UnityEngine.MonoBehaviour
 			UnityEngine.Vector3 a = UnityEngine.Vector3.zero;
 			a.x = -UnityEngine.Input.acceleration.y;
 			if (a.x < 0)
-				if (((UnityEngine.Component)this).transform.position.x > 91.256f)
-					((UnityEngine.Component)this).transform.Translate((float)(a.x * aracx * hiz * UnityEngine.Time.deltaTime * 50), 0, 0, UnityEngine.Space.World);
+				if (transform.position.x > 91.256f)
+					transform.Translate((float)(a.x * aracx * hiz * UnityEngine.Time.deltaTime * 50), 0, 0, UnityEngine.Space.World);
 			if (a.x > 0)
-				if (((UnityEngine.Component)this).transform.position.x < 108.79f)
-					((UnityEngine.Component)this).transform.Translate((float)(a.x * aracx * hiz * UnityEngine.Time.deltaTime * 50), 0, 0, UnityEngine.Space.World);
+				if (transform.position.x < 108.79f)
+					transform.Translate((float)(a.x * aracx * hiz * UnityEngine.Time.deltaTime * 50), 0, 0, UnityEngine.Space.World);
 			float b = a.x * 0.06f;
-			UnityEngine.Quaternion c = ((UnityEngine.Component)this).transform.rotation;
+			UnityEngine.Quaternion c = transform.rotation;
 			float ae = c.y = b;
 			UnityEngine.Quaternion af;
-			((UnityEngine.Component)this).transform.rotation = af = c;
+			transform.rotation = af = c;
 			float i = a.x * 0.1f * hiz;
-			UnityEngine.Quaternion t = ((UnityEngine.Component)this).transform.rotation;
+			UnityEngine.Quaternion t = transform.rotation;
 			float ag = t.z = i;
 			UnityEngine.Quaternion ah;
-			((UnityEngine.Component)this).transform.rotation = ah = t;
+			transform.rotation = ah = t;
 		}
 	}
 
@@ -224,16 +224,16 @@ public class hareket : UnityEngine.MonoBehaviour
 			b = default(double);
 			double c;
 			c = default(double);
-			a = ((UnityEngine.Component)this).transform.position.x;
-			b = ((UnityEngine.Component)this).transform.position.y;
-			c = ((UnityEngine.Component)this).transform.position.z;
+			a = transform.position.x;
+			b = transform.position.y;
+			c = transform.position.z;
 			if (hiz > 0.4f)
 			{
-				if (((UnityEngine.Component)this).transform.position.x < 92)
+				if (transform.position.x < 92)
 					puan = (int)(puan + hiz * 20);
-				else if (((UnityEngine.Component)this).transform.position.x < 95)
+				else if (transform.position.x < 95)
 					puan = (int)(puan + hiz * 10);
-				else if (((UnityEngine.Component)this).transform.position.x < 98)
+				else if (transform.position.x < 98)
 					puan = (int)(puan + hiz * 5);
 				if (UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a - k / 2), (float)b, (float)(c - j / 2)), new UnityEngine.Vector3((float)(a - k / 2 - 4), (float)b, (float)(c - j / 2 - 3))) && UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a + k / 2), (float)b, (float)(c + j / 2)), new UnityEngine.Vector3((float)(a + k / 2 + 4), (float)b, (float)(c + j / 2 + 3))))
 				{
@@ -297,10 +297,10 @@ public class hareket : UnityEngine.MonoBehaviour
 			}
 
 			isCrashed = true;
-			sonkonum = (int)((UnityEngine.Component)this).transform.position.z;
-			((UnityEngine.Behaviour)guiText1).enabled = false;
-			((UnityEngine.Component)this).audio.Stop();
-			((UnityEngine.Behaviour)score).enabled = false;
+			sonkonum = (int)transform.position.z;
+			guiText1.enabled = false;
+			audio.Stop();
+			score.enabled = false;
 			UnityEngine.AudioSource.PlayClipAtPoint(kazasesi, sphere.transform.position);
 			UnityEngine.Time.timeScale = 0f;
 		}
@@ -312,45 +312,45 @@ public class hareket : UnityEngine.MonoBehaviour
 			bool ai = true;
 			int a = UnityEngine.Screen.width;
 			int b = UnityEngine.Screen.height;
-			UnityEngine.GUI.skin = (UnityEngine.GUISkin)MenuSkin;
+			UnityEngine.GUI.skin = MenuSkin;
 			if (cikmak)
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)a, (float)b), string.Empty);
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 8), (float)(b / 6), (float)(a * 3 / 4), (float)(b / 3)), "PLEASE RATE GAME");
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a / 8), (float)(b * 2 / 3), (float)(a / 4), (float)(a / 8)), "QUIT"))
+				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, a, b), string.Empty);
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 6, a * 3 / 4, b / 3), "PLEASE RATE GAME");
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 8, b * 2 / 3, a / 4, a / 8), "QUIT"))
 					UnityEngine.Application.Quit();
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a * 5 / 8), (float)(b * 2 / 3), (float)(a / 4), (float)(a / 8)), "RATE"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a * 5 / 8, b * 2 / 3, a / 4, a / 8), "RATE"))
 					UnityEngine.Application.OpenURL("market://details?id=com.example.trafficracer");
 			}
 
 			if (!isCrashed && !cikmak)
 			{
-				UnityEngine.GUI.skin = (UnityEngine.GUISkin)MenuSkin;
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a - 10 - a / 12), (float)10, (float)(a / 12), (float)(a / 12)), pause))
+				UnityEngine.GUI.skin = MenuSkin;
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a - 10 - a / 12, 10, a / 12, a / 12), pause))
 				{
 					pausemi = true;
 					UnityEngine.Time.timeScale = 0f;
 				}
 
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a * 2 / 3), (float)(b / 2), (float)(a / 3), (float)(b / 2)), gazPedali400);
-				UnityEngine.GUI.Button(new UnityEngine.Rect((float)0, (float)(b / 2), (float)(a / 3), (float)(b / 2)), frenPedali400);
+				UnityEngine.GUI.Button(new UnityEngine.Rect(a * 2 / 3, b / 2, a / 3, b / 2), gazPedali400);
+				UnityEngine.GUI.Button(new UnityEngine.Rect(0, b / 2, a / 3, b / 2), frenPedali400);
 				if (pausemi == ai)
 				{
-					UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)a, (float)b), string.Empty);
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a / 4), (float)(b / 6), (float)(a / 2), (float)(b / 6)), "Resume Game"))
+					UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, a, b), string.Empty);
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 4, b / 6, a / 2, b / 6), "Resume Game"))
 					{
 						UnityEngine.Time.timeScale = 1f;
 						pausemi = false;
 					}
 
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a / 4), (float)(b / 12 * 5), (float)(a / 2), (float)(b / 6)), "Restart Game"))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 4, b / 12 * 5, a / 2, b / 6), "Restart Game"))
 					{
 						UnityEngine.Application.LoadLevel("BolumBir");
 						UnityEngine.Time.timeScale = 1f;
 						pausemi = false;
 					}
 
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a / 4), (float)(b / 12 * 8), (float)(a / 2), (float)(b / 6)), "Main Menu"))
+					if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 4, b / 12 * 8, a / 2, b / 6), "Main Menu"))
 					{
 						UnityEngine.Application.LoadLevel("Menu");
 						UnityEngine.Time.timeScale = 1f;
@@ -360,40 +360,40 @@ public class hareket : UnityEngine.MonoBehaviour
 			}
 			else if (isCrashed)
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect((float)0, (float)0, (float)a, (float)b), string.Empty);
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)0, (float)(b * 17 / 24), (float)(a * 1 / 2), (float)(b / 10)), "restart"))
+				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, a, b), string.Empty);
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, b * 17 / 24, a * 1 / 2, b / 10), "restart"))
 				{
 					UnityEngine.Application.LoadLevel("BolumBir");
 					UnityEngine.Time.timeScale = 1f;
 				}
 
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect((float)(a / 2), (float)(b * 17 / 24), (float)(a * 1 / 2), (float)(b / 10)), "main menu"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 2, b * 17 / 24, a * 1 / 2, b / 10), "main menu"))
 				{
 					UnityEngine.Application.LoadLevel("Menu");
 					UnityEngine.Time.timeScale = 1f;
 				}
 
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 8), (float)(b / 20), (float)(a / 3), (float)(b / 12)), "MILES DRIVEN");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2), (float)(b / 20), (float)(a / 5), (float)(b / 12)), (sonkonum - ilkkonum) / 10 + " miles");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2 + a / 5 + 10), (float)(b / 20), (float)(a / 3), (float)(b / 12)), (sonkonum - ilkkonum) / 10 + " coins");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 8), (float)(b / 60 * 11), (float)(a / 3), (float)(b / 12)), "CLOSE OVERTAKES");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2), (float)(b / 60 * 11), (float)(a / 5), (float)(b / 12)), yandangecme.ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2 + a / 5 + 10), (float)(b / 60 * 11), (float)(a / 3), (float)(b / 12)), (yandangecme * 10) + " coins");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 8), (float)(b / 60 * 19), (float)(a / 3), (float)(b / 12)), "GAP PASSING");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2), (float)(b / 60 * 19), (float)(a / 5), (float)(b / 12)), atilanmakas.ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2 + a / 5 + 10), (float)(b / 60 * 19), (float)(a / 3), (float)(b / 12)), (atilanmakas * 1000) + " coins");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 8), (float)(b * 5 / 12), (float)(a / 3), (float)(b / 12)), "TOTAL");
-				UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2 + a / 5 + 10), (float)(b * 5 / 12), (float)(a / 3), (float)(b / 12)), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 20, a / 3, b / 12), "MILES DRIVEN");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2, b / 20, a / 5, b / 12), (sonkonum - ilkkonum) / 10 + " miles");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b / 20, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + " coins");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 60 * 11, a / 3, b / 12), "CLOSE OVERTAKES");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2, b / 60 * 11, a / 5, b / 12), yandangecme.ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b / 60 * 11, a / 3, b / 12), (yandangecme * 10) + " coins");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 60 * 19, a / 3, b / 12), "GAP PASSING");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2, b / 60 * 19, a / 5, b / 12), atilanmakas.ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b / 60 * 19, a / 3, b / 12), (atilanmakas * 1000) + " coins");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b * 5 / 12, a / 3, b / 12), "TOTAL");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b * 5 / 12, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
 				if (!scorevarmi)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 8), (float)(b * 7 / 12), (float)(a / 3), (float)(b / 12)), "NEW HIGHSCORE");
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2 + a / 5 + 10), (float)(b * 7 / 12), (float)(a / 3), (float)(b / 12)), puan.ToString());
+					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
 					PreviewLabs.PlayerPrefs.SetInt("score1", puan);
 				}
 				else if (puan > oyunbitincepuan)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 8), (float)(b * 7 / 12), (float)(a / 3), (float)(b / 12)), "NEW HIGHSCORE");
-					UnityEngine.GUI.Label(new UnityEngine.Rect((float)(a / 2 + a / 5 + 10), (float)(b * 7 / 12), (float)(a / 3), (float)(b / 12)), puan.ToString());
+					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
+					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
 					PreviewLabs.PlayerPrefs.SetInt("score1", puan);
 				}
 
@@ -419,13 +419,13 @@ public class hareket : UnityEngine.MonoBehaviour
 		{
 			double a = 10;
 			if (hiz > 0.1f && hiz < 0.2f)
-				((UnityEngine.Component)this).audio.pitch = (float)(a * hiz);
+				audio.pitch = (float)(a * hiz);
 			else if (hiz > 0.21f && hiz < 0.35f)
-				((UnityEngine.Component)this).audio.pitch = (float)(a / 1.5f * hiz);
+				audio.pitch = (float)(a / 1.5f * hiz);
 			else if (hiz > 0.36f && hiz < 0.5f)
-				((UnityEngine.Component)this).audio.pitch = (float)(a * 2 * hiz / 5);
+				audio.pitch = (float)(a * 2 * hiz / 5);
 			else if (hiz > 0.51f && hiz < 0.7f)
-				((UnityEngine.Component)this).audio.pitch = (float)(a * 2 * hiz / 7);
+				audio.pitch = (float)(a * 2 * hiz / 7);
 		}
 	}
 
@@ -440,8 +440,8 @@ public class hareket : UnityEngine.MonoBehaviour
 			}
 			else if (seconds == -1)
 			{
-				((UnityEngine.Behaviour)countdown).enabled = false;
-				((UnityEngine.MonoBehaviour)this).CancelInvoke("Countdown");
+				countdown.enabled = false;
+				CancelInvoke("Countdown");
 			}
 			else
 			{

@@ -60,10 +60,10 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			float ak = 108f;
 			float al = 104.92f;
 			float am = 105.08f;
-			box = (UnityEngine.BoxCollider)((UnityEngine.Component)((UnityEngine.Component)this).transform).collider;
-			j = box.size.z * ((UnityEngine.Component)this).transform.localScale.z;
-			k = box.size.x * ((UnityEngine.Component)this).transform.localScale.x;
-			konum = ((UnityEngine.Component)this).transform.position.x;
+			box = (UnityEngine.BoxCollider)transform.collider;
+			j = box.size.z * transform.localScale.z;
+			k = box.size.x * transform.localScale.x;
+			konum = transform.position.x;
 			if (UnityEngine.Random.Range(0, 100) > 90)
 			{
 				yonDegistirme = true;
@@ -116,13 +116,13 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			}
 
 			if (!iptal && !denkleme)
-				if (((UnityEngine.Component)this).transform.position.z - surucu.transform.position.z < 79)
+				if (transform.position.z - surucu.transform.position.z < 79)
 					denkleme = true;
-			((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.forward * (float)hiz * 100 * UnityEngine.Time.deltaTime);
-			konum = ((UnityEngine.Component)this).transform.position.x;
+			transform.Translate(UnityEngine.Vector3.forward * (float)hiz * 100 * UnityEngine.Time.deltaTime);
+			konum = transform.position.x;
 			SeritDegisimi();
-			if (surucu.transform.position.z - ((UnityEngine.Component)this).transform.position.z > 30 || ((UnityEngine.Component)this).transform.position.z - surucu.transform.position.z > 120)
-				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+			if (surucu.transform.position.z - transform.position.z > 30 || transform.position.z - surucu.transform.position.z > 120)
+				UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 
@@ -130,17 +130,17 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 	{
 		{
 			if (iptal || denkleme)
-				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 
-	public virtual void OnTriggerStay() => UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+	public virtual void OnTriggerStay() => UnityEngine.Object.Destroy(gameObject);
 
 	public virtual void SeritDegisimi()
 	{
 		bool y = true;
 		if (yonDegistirme == y)
-			if (((UnityEngine.Component)this).transform.position.z - surucu.transform.position.z < oha)
+			if (transform.position.z - surucu.transform.position.z < oha)
 			{
 				if (c == 1)
 					SagiKontrolEt();
@@ -156,14 +156,14 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 				{
 					if (gec == y)
 					{
-						((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.left * 0.02f * UnityEngine.Time.deltaTime * 100);
+						transform.Translate(UnityEngine.Vector3.left * 0.02f * UnityEngine.Time.deltaTime * 100);
 						hizAyarla();
 						solsinyal.renderer.enabled = true;
 					}
 				}
 				else if (gec == y)
 				{
-					((UnityEngine.Component)this).transform.Translate(UnityEngine.Vector3.right * 0.02f * UnityEngine.Time.deltaTime * 100);
+					transform.Translate(UnityEngine.Vector3.right * 0.02f * UnityEngine.Time.deltaTime * 100);
 					sagsinyal.renderer.enabled = true;
 					hizAyarla();
 				}
@@ -202,9 +202,9 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			t = default(double);
 			double x;
 			x = default(double);
-			i = ((UnityEngine.Component)this).transform.position.x;
-			t = ((UnityEngine.Component)this).transform.position.y;
-			x = ((UnityEngine.Component)this).transform.position.z;
+			i = transform.position.x;
+			t = transform.position.y;
+			x = transform.position.z;
 			if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 4)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)(x - j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 4)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)(x + j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i + k / 2 + 20), (float)t, (float)(x - j / 2 - 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i + k / 2 + 20), (float)t, (float)(x + j / 2 + 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)x), new UnityEngine.Vector3((float)(i + k / 2 + 40), (float)t, (float)x)))
 			{
 				gec = true;
@@ -224,9 +224,9 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			t = default(double);
 			double x;
 			x = default(double);
-			i = ((UnityEngine.Component)this).transform.position.x;
-			t = ((UnityEngine.Component)this).transform.position.y;
-			x = ((UnityEngine.Component)this).transform.position.z;
+			i = transform.position.x;
+			t = transform.position.y;
+			x = transform.position.z;
 			if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 4)), new UnityEngine.Vector3((float)(i - 40), (float)t, (float)(x + j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 4)), new UnityEngine.Vector3((float)(i - 40), (float)t, (float)(x - j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 20), (float)t, (float)(x - j / 2 - 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 20), (float)t, (float)(x + j / 2 + 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)x), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)))
 			{
 				gec = true;

@@ -13,7 +13,7 @@ public class terrainSilme : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		{
-			((UnityEngine.MonoBehaviour)this).InvokeRepeating("TerrainSil", (float)0, 0.5f);
+			InvokeRepeating("TerrainSil", 0, 0.5f);
 			surucu = UnityEngine.GameObject.Find("Surucu");
 		}
 	}
@@ -22,8 +22,8 @@ public class terrainSilme : UnityEngine.MonoBehaviour
 	{
 		{
 			konum = surucu.transform.position.z;
-			if (konum - ((UnityEngine.Component)this).transform.position.z > 120)
-				UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+			if (konum - transform.position.z > 120)
+				UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

@@ -424,8 +424,8 @@ public virtual void Start()
             }
 			
 			   GUI.Label(new Rect(w/8,h/20,w/3, h/12),"MILES DRIVEN");
-			   GUI.Label(new Rect(w/2,h/20,w/5,h/12),((int)((sonkonum-ilkkonum)/10))+ " miles");
-			   GUI.Label(new Rect(w/2+w/5+10,h/20,w/3,h/12),((int)((sonkonum-ilkkonum)/10))+ " coins");
+			   GUI.Label(new Rect(w/2,h/20,w/5,h/12),(sonkonum-ilkkonum)/10+ " miles");
+			   GUI.Label(new Rect(w/2+w/5+10,h/20,w/3,h/12),(sonkonum-ilkkonum)/10+ " coins");
 			 
 			
 			   GUI.Label(new Rect(w/8,h/60*11,w/3, h/12),"CLOSE OVERTAKES");
@@ -439,7 +439,7 @@ public virtual void Start()
 			   
 			   GUI.Label(new Rect(w/8,h*5/12,w/3,h/12),"TOTAL");
 			   
-			   GUI.Label(new Rect(w/2+w/5+10,h*5/12,w/3,h/12),((int)((sonkonum-ilkkonum)/10)+yandangecme*10+atilanmakas*1000)+" coins");
+			   GUI.Label(new Rect(w/2+w/5+10,h*5/12,w/3,h/12),((sonkonum-ilkkonum)/10+yandangecme*10+atilanmakas*1000)+" coins");
 			   
 			   
 			   if(scorevarmi==false)

@@ -313,13 +313,13 @@ public class hareketBolum3 : MonoBehaviour
 		GUI.skin = MenuSkin;
 		if (cikmak)
 		{
-			GUI.Box(new Rect(0f, 0f, (float)width, (float)height), string.Empty);
-			GUI.Label(new Rect((float)(width / 8), (float)(height / 6), (float)(width * 3 / 4), (float)(height / 3)), "PLEASE RATE GAME");
-			if (GUI.Button(new Rect((float)(width / 8), (float)(height * 2 / 3), (float)(width / 4), (float)(width / 8)), "QUIT"))
+			GUI.Box(new Rect(0f, 0f, width, height), string.Empty);
+			GUI.Label(new Rect(width / 8, height / 6, width * 3 / 4, height / 3), "PLEASE RATE GAME");
+			if (GUI.Button(new Rect(width / 8, height * 2 / 3, width / 4, width / 8), "QUIT"))
 			{
 				Application.Quit();
 			}
-			if (GUI.Button(new Rect((float)(width * 5 / 8), (float)(height * 2 / 3), (float)(width / 4), (float)(width / 8)), "RATE"))
+			if (GUI.Button(new Rect(width * 5 / 8, height * 2 / 3, width / 4, width / 8), "RATE"))
 			{
 				Application.OpenURL("market://details?id=com.example.trafficracer");
 			}
@@ -327,28 +327,28 @@ public class hareketBolum3 : MonoBehaviour
 		if (!isCrashed && !cikmak)
 		{
 			GUI.skin = MenuSkin;
-			if (GUI.Button(new Rect((float)(width - 10 - width / 12), 10f, (float)(width / 12), (float)(width / 12)), pause))
+			if (GUI.Button(new Rect(width - 10 - width / 12, 10f, width / 12, width / 12), pause))
 			{
 				pausemi = true;
 				Time.timeScale = 0f;
 			}
-			GUI.Button(new Rect((float)(width * 2 / 3), (float)(height / 2), (float)(width / 3), (float)(height / 2)), gazPedali400);
-			GUI.Button(new Rect(0f, (float)(height / 2), (float)(width / 3), (float)(height / 2)), frenPedali400);
+			GUI.Button(new Rect(width * 2 / 3, height / 2, width / 3, height / 2), gazPedali400);
+			GUI.Button(new Rect(0f, height / 2, width / 3, height / 2), frenPedali400);
 			if (pausemi)
 			{
-				GUI.Box(new Rect(0f, 0f, (float)width, (float)height), string.Empty);
-				if (GUI.Button(new Rect((float)(width / 4), (float)(height / 6), (float)(width / 2), (float)(height / 6)), "Resume Game"))
+				GUI.Box(new Rect(0f, 0f, width, height), string.Empty);
+				if (GUI.Button(new Rect(width / 4, height / 6, width / 2, height / 6), "Resume Game"))
 				{
 					Time.timeScale = 1f;
 					pausemi = false;
 				}
-				if (GUI.Button(new Rect((float)(width / 4), (float)(height / 12 * 5), (float)(width / 2), (float)(height / 6)), "Restart Game"))
+				if (GUI.Button(new Rect(width / 4, height / 12 * 5, width / 2, height / 6), "Restart Game"))
 				{
 					Application.LoadLevel("Bolumuc");
 					Time.timeScale = 1f;
 					pausemi = false;
 				}
-				if (GUI.Button(new Rect((float)(width / 4), (float)(height / 12 * 8), (float)(width / 2), (float)(height / 6)), "Main Menu"))
+				if (GUI.Button(new Rect(width / 4, height / 12 * 8, width / 2, height / 6), "Main Menu"))
 				{
 					Application.LoadLevel("Menu");
 					Time.timeScale = 1f;
@@ -358,38 +358,38 @@ public class hareketBolum3 : MonoBehaviour
 		}
 		else if (isCrashed)
 		{
-			GUI.Box(new Rect(0f, 0f, (float)width, (float)height), string.Empty);
-			if (GUI.Button(new Rect(0f, (float)(height * 17 / 24), (float)(width * 1 / 2), (float)(height / 10)), "restart"))
+			GUI.Box(new Rect(0f, 0f, width, height), string.Empty);
+			if (GUI.Button(new Rect(0f, height * 17 / 24, width * 1 / 2, height / 10), "restart"))
 			{
 				Application.LoadLevel("Bolumuc");
 				Time.timeScale = 1f;
 			}
-			if (GUI.Button(new Rect((float)(width / 2), (float)(height * 17 / 24), (float)(width * 1 / 2), (float)(height / 10)), "main menu"))
+			if (GUI.Button(new Rect(width / 2, height * 17 / 24, width * 1 / 2, height / 10), "main menu"))
 			{
 				Application.LoadLevel("Menu");
 				Time.timeScale = 1f;
 			}
-			GUI.Label(new Rect((float)(width / 8), (float)(height / 20), (float)(width / 3), (float)(height / 12)), "MILES DRIVEN");
-			GUI.Label(new Rect((float)(width / 2), (float)(height / 20), (float)(width / 5), (float)(height / 12)), (sonkonum - ilkkonum) / 10 + " miles");
-			GUI.Label(new Rect((float)(width / 2 + width / 5 + 10), (float)(height / 20), (float)(width / 3), (float)(height / 12)), (sonkonum - ilkkonum) / 10 + " coins");
-			GUI.Label(new Rect((float)(width / 8), (float)(height / 60 * 11), (float)(width / 3), (float)(height / 12)), "CLOSE OVERTAKES");
-			GUI.Label(new Rect((float)(width / 2), (float)(height / 60 * 11), (float)(width / 5), (float)(height / 12)), yandangecme.ToString());
-			GUI.Label(new Rect((float)(width / 2 + width / 5 + 10), (float)(height / 60 * 11), (float)(width / 3), (float)(height / 12)), yandangecme * 10 + " coins");
-			GUI.Label(new Rect((float)(width / 8), (float)(height / 60 * 19), (float)(width / 3), (float)(height / 12)), "GAP PASSING");
-			GUI.Label(new Rect((float)(width / 2), (float)(height / 60 * 19), (float)(width / 5), (float)(height / 12)), atilanmakas.ToString());
-			GUI.Label(new Rect((float)(width / 2 + width / 5 + 10), (float)(height / 60 * 19), (float)(width / 3), (float)(height / 12)), atilanmakas * 1000 + " coins");
-			GUI.Label(new Rect((float)(width / 8), (float)(height * 5 / 12), (float)(width / 3), (float)(height / 12)), "TOTAL");
-			GUI.Label(new Rect((float)(width / 2 + width / 5 + 10), (float)(height * 5 / 12), (float)(width / 3), (float)(height / 12)), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
+			GUI.Label(new Rect(width / 8, height / 20, width / 3, height / 12), "MILES DRIVEN");
+			GUI.Label(new Rect(width / 2, height / 20, width / 5, height / 12), (sonkonum - ilkkonum) / 10 + " miles");
+			GUI.Label(new Rect(width / 2 + width / 5 + 10, height / 20, width / 3, height / 12), (sonkonum - ilkkonum) / 10 + " coins");
+			GUI.Label(new Rect(width / 8, height / 60 * 11, width / 3, height / 12), "CLOSE OVERTAKES");
+			GUI.Label(new Rect(width / 2, height / 60 * 11, width / 5, height / 12), yandangecme.ToString());
+			GUI.Label(new Rect(width / 2 + width / 5 + 10, height / 60 * 11, width / 3, height / 12), yandangecme * 10 + " coins");
+			GUI.Label(new Rect(width / 8, height / 60 * 19, width / 3, height / 12), "GAP PASSING");
+			GUI.Label(new Rect(width / 2, height / 60 * 19, width / 5, height / 12), atilanmakas.ToString());
+			GUI.Label(new Rect(width / 2 + width / 5 + 10, height / 60 * 19, width / 3, height / 12), atilanmakas * 1000 + " coins");
+			GUI.Label(new Rect(width / 8, height * 5 / 12, width / 3, height / 12), "TOTAL");
+			GUI.Label(new Rect(width / 2 + width / 5 + 10, height * 5 / 12, width / 3, height / 12), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
 			if (!scorevarmi)
 			{
-				GUI.Label(new Rect((float)(width / 8), (float)(height * 7 / 12), (float)(width / 3), (float)(height / 12)), "NEW HIGHSCORE");
-				GUI.Label(new Rect((float)(width / 2 + width / 5 + 10), (float)(height * 7 / 12), (float)(width / 3), (float)(height / 12)), puan.ToString());
+				GUI.Label(new Rect(width / 8, height * 7 / 12, width / 3, height / 12), "NEW HIGHSCORE");
+				GUI.Label(new Rect(width / 2 + width / 5 + 10, height * 7 / 12, width / 3, height / 12), puan.ToString());
 				PlayerPrefs.SetInt("score1", puan);
 			}
 			else if (puan > oyunbitincepuan)
 			{
-				GUI.Label(new Rect((float)(width / 8), (float)(height * 7 / 12), (float)(width / 3), (float)(height / 12)), "NEW HIGHSCORE");
-				GUI.Label(new Rect((float)(width / 2 + width / 5 + 10), (float)(height * 7 / 12), (float)(width / 3), (float)(height / 12)), puan.ToString());
+				GUI.Label(new Rect(width / 8, height * 7 / 12, width / 3, height / 12), "NEW HIGHSCORE");
+				GUI.Label(new Rect(width / 2 + width / 5 + 10, height * 7 / 12, width / 3, height / 12), puan.ToString());
 				PlayerPrefs.SetInt("score1", puan);
 			}
 			if (bikere)
@@ -414,19 +414,19 @@ public class hareketBolum3 : MonoBehaviour
 		double num = 10;
 		if (!(hiz <= 0.1f) && !(hiz >= 0.2f))
 		{
-			audio.pitch = (float)(num * (double)hiz);
+			audio.pitch = (float)(num * hiz);
 		}
 		else if (!(hiz <= 0.21f) && !(hiz >= 0.35f))
 		{
-			audio.pitch = (float)(num / 1.5 * (double)hiz);
+			audio.pitch = (float)(num / 1.5 * hiz);
 		}
 		else if (!(hiz <= 0.36f) && !(hiz >= 0.5f))
 		{
-			audio.pitch = (float)(num * 2.0 * (double)hiz / 5.0);
+			audio.pitch = (float)(num * 2.0 * hiz / 5.0);
 		}
 		else if (!(hiz <= 0.51f) && !(hiz >= 0.7f))
 		{
-			audio.pitch = (float)(num * 2.0 * (double)hiz / 7.0);
+			audio.pitch = (float)(num * 2.0 * hiz / 7.0);
 		}
 	}
 

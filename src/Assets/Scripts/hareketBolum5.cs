@@ -141,9 +141,9 @@ public class hareketBolum5: MonoBehaviour {
 		Vector3 acc = Vector3.zero;
 		acc.x=-(Input.acceleration.y);
 		if(acc.x<0&&transform.position.x>92)
-			transform.Translate((float)(acc.x*aracx*hiz*Time.deltaTime*50),(float)(0),(float)0,Space.World);
+			transform.Translate((float)(acc.x*aracx*hiz*Time.deltaTime*50), 0, 0, Space.World);
 		if(acc.x>0&&transform.position.x<108)
-			transform.Translate((float)(acc.x*aracx*hiz*Time.deltaTime*50),(float)(0),(float)0,Space.World);
+			transform.Translate((float)(acc.x*aracx*hiz*Time.deltaTime*50), 0, 0, Space.World);
 		Quaternion donus=transform.rotation;
 		donus.y=acc.x*0.06f;
 		transform.rotation=donus;
