@@ -50,7 +50,7 @@ public class arabascriptbolum4 : MonoBehaviour
         this.j = this.box.size.z * this.transform.localScale.z;
         this.k = this.box.size.x * this.transform.localScale.x;
         this.konum = this.transform.position.x;
-        if ((UnityEngine.Random.Range(0, 100)) > 90){
+        if (UnityEngine.Random.Range(0, 100) > 90){
             this.yonDegistirme = true;
             this.oha = UnityEngine.Random.Range(40, 100);
             if (this.konum > 91 && this.konum < 94){
@@ -59,7 +59,7 @@ public class arabascriptbolum4 : MonoBehaviour
                 this.b = 98;
             }
             else if (this.konum > 96 && this.konum < 99){
-                if ((UnityEngine.Random.Range(0, 3)) > 0.9f){
+                if (UnityEngine.Random.Range(0, 3) > 0.9f){
                     this.a = 92;
                     this.b = 93;
                     this.c = 6;
@@ -71,7 +71,7 @@ public class arabascriptbolum4 : MonoBehaviour
                 }
             }
             else if (this.konum > 101 && this.konum < 104){
-                if ((UnityEngine.Random.Range(0, 3)) > 0.9f){
+                if (UnityEngine.Random.Range(0, 3) > 0.9f){
                     this.a = 97;
                     this.b = 98;
                     this.c = 5;
@@ -112,7 +112,7 @@ public class arabascriptbolum4 : MonoBehaviour
             if ((this.transform.position.z - this.surucu.transform.position.z) < 79)
                 this.denkleme = true;
         }
-        this.transform.Translate(UnityEngine.Vector3.forward * ((float) (this.hiz)) * 100 * Time.deltaTime);
+        this.transform.Translate(UnityEngine.Vector3.forward * ((float) this.hiz) * 100 * Time.deltaTime);
         this.konum = this.transform.position.x;
         this.SeritDegisimi();
         if (this.surucu.transform.position.z - this.transform.position.z > 10)
@@ -215,13 +215,13 @@ public class arabascriptbolum4 : MonoBehaviour
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;
-            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x + this.k / 2))), ((float) (y)), ((float) ((z - this.j / 2)))), new UnityEngine.Vector3(((float) ((x + this.k / 2 + 20))), ((float) (y)), ((float) (((z - this.j / 2)) - 4))))){
-                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x + this.k / 2))), ((float) (y)), ((float) ((z + this.j / 2)))), new UnityEngine.Vector3(((float) ((x + this.k / 2 + 20))), ((float) (y)), ((float) ((z + this.j / 2 + 4)))))){
-                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z + this.j / 2)))), new UnityEngine.Vector3(((float) ((x + 40))), ((float) (y)), ((float) (z))))){
-                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z - this.j / 2)))), new UnityEngine.Vector3(((float) ((x + 40))), ((float) (y)), ((float) (z))))){
-                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z + this.j / 2)))), new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z + this.j / 2 + 60)))))){
-                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z - this.j / 2)))), new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z - this.j / 2 - 60)))))){
-                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x + this.k / 2))), ((float) (y)), ((float) (z))), new UnityEngine.Vector3(((float) ((x + this.k / 2 + 40))), ((float) (y)), ((float) (z))))){
+            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 2 - 4)))){
+                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 2 + 4)))){
+                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x + 40), (float) y, (float) z))){
+                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x + 40), (float) y, (float) z))){
+                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2 + 60)))){
+                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2 - 60)))){
+                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) z), new UnityEngine.Vector3((float) (x + this.k / 2 + 40), (float) y, (float) z))){
                                         this.gec = true;
                                         this.sagDenk = false;
                                     }
@@ -244,13 +244,13 @@ public class arabascriptbolum4 : MonoBehaviour
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;
-            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x - this.k / 2))), ((float) (y)), ((float) ((z - this.j / 2)))), new UnityEngine.Vector3(((float) ((x - this.k / 2 - 20))), ((float) (y)), ((float) (((z - this.j / 2)) - 4))))){
-                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x - this.k / 2))), ((float) (y)), ((float) ((z + this.j / 2)))), new UnityEngine.Vector3(((float) ((x - this.k / 2 - 20))), ((float) (y)), ((float) ((z + this.j / 2 + 4)))))){
-                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x - this.k / 2))), ((float) (y)), ((float) ((z + this.j / 2)))), new UnityEngine.Vector3(((float) ((x - this.k / 2 - 40))), ((float) (y)), ((float) (z))))){
-                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x - this.k / 2))), ((float) (y)), ((float) ((z - this.j / 2)))), new UnityEngine.Vector3(((float) ((x - this.k / 2 - 40))), ((float) (y)), ((float) (z))))){
-                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z - this.j / 2)))), new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z - this.j / 2 - 60)))))){
-                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z + this.j / 2)))), new UnityEngine.Vector3(((float) (x)), ((float) (y)), ((float) ((z + this.j / 2 + 60)))))){
-                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3(((float) ((x - this.k / 2))), ((float) (y)), ((float) (z))), new UnityEngine.Vector3(((float) ((x - this.k / 2 - 40))), ((float) (y)), ((float) (z))))){
+            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 2 - 4)))){
+                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 2 + 4)))){
+                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2 - 60)))){
+                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2 + 60)))){
+                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) z), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
                                         this.gec = true;
                                         this.sagDenk = false;
                                     }

@@ -109,7 +109,7 @@ public class arabaScriptBolum3 : MonoBehaviour {
 
 	//araçların birbirine çarpÕşma durumu
 	public void OnTriggerEnter(){
-		if ((iptal || denkleme)){
+		if (iptal || denkleme){
 			Destroy(this.gameObject);
 		}
 	}

@@ -101,7 +101,7 @@ if (iptal)
             if (sayi == 4)
 			iptal = false;
         }
-        if (((!iptal && !denkleme) && (transform.position.z - surucu.transform.position.z) < 79))
+        if (!iptal && !denkleme && (transform.position.z - surucu.transform.position.z) < 79)
             denkleme = true;
 			
 		transform.Translate (Vector3.forward * (float)hiz * 100 * Time.deltaTime);
@@ -109,7 +109,7 @@ if (iptal)
         konum = transform.position.x;
         SeritDegisimi();
 
-        if ((((surucu.transform.position.z - transform.position.z) > 30) || ((transform.position.z - surucu.transform.position.z) > 150)))
+        if (((surucu.transform.position.z - transform.position.z) > 30) || ((transform.position.z - surucu.transform.position.z) > 150))
         {
             Destroy(gameObject);
         }
@@ -118,7 +118,7 @@ if (iptal)
    public virtual void  OnTriggerEnter()
     {
   
-            if ((this.iptal || this.denkleme))
+            if (this.iptal || this.denkleme)
                 Destroy(gameObject);
         
     }
@@ -139,7 +139,7 @@ if (iptal)
                 if (this.c == 0)
                     SoluKontrolEt();
 					
-                if ((((this.konum > this.a) && (this.konum < this.b))))
+                if ((this.konum > this.a) && (this.konum < this.b))
                     yonDegistirme = false;
                 else if (this.c == 0) {
                     if (this.gec == u)
