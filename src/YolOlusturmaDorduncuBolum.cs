@@ -27,13 +27,13 @@ public class YolOlusturmaDorduncuBolum : MonoBehaviour
         int i = default (int);
         int k = default (int);
         for (i = 0; i < 4; i++){
-            UnityEngine.Object.Instantiate(this.terrain, new UnityEngine.Vector3(100, 0, this.z), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.terrain, new Vector3(100, 0, this.z), Quaternion.identity);
             this.z += 100;
         }
         for (k = 0; k < 8; k++){
-            UnityEngine.Object.Instantiate(this.barrierSol, new UnityEngine.Vector3(90, 1.12f, this.x), UnityEngine.Quaternion.identity);
-            UnityEngine.Object.Instantiate(this.yol, new UnityEngine.Vector3(100, 0.06f, this.y), UnityEngine.Quaternion.identity);
-            UnityEngine.Object.Instantiate(this.barrierSag, new UnityEngine.Vector3(110, 1.12f, this.x), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.barrierSol, new Vector3(90, 1.12f, this.x), Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.yol, new Vector3(100, 0.06f, this.y), Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.barrierSag, new Vector3(110, 1.12f, this.x), Quaternion.identity);
             this.y += 20;
             this.x += 20;
         }
@@ -43,16 +43,16 @@ public class YolOlusturmaDorduncuBolum : MonoBehaviour
     {
         this.konum = this.surucu.transform.position.z;
         if ((this.x - this.konum) < 160){
-            UnityEngine.Object.Instantiate(this.barrierSol, new UnityEngine.Vector3(90, 1.12f, this.x), UnityEngine.Quaternion.identity);
-            UnityEngine.Object.Instantiate(this.barrierSag, new UnityEngine.Vector3(110, 1.12f, this.x), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.barrierSol, new Vector3(90, 1.12f, this.x), Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.barrierSag, new Vector3(110, 1.12f, this.x), Quaternion.identity);
             this.x += 20;
         }
         if ((this.z - this.konum) < 240){
-            UnityEngine.Object.Instantiate(this.terrain, new UnityEngine.Vector3(100, 0, this.z), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.terrain, new Vector3(100, 0, this.z), Quaternion.identity);
             this.z += 100;
         }
         if ((this.y - this.konum) < 160){
-            UnityEngine.Object.Instantiate(this.yol, new UnityEngine.Vector3(100, 0.06f, this.y), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.yol, new Vector3(100, 0.06f, this.y), Quaternion.identity);
             this.y += 20;
         }
     }

@@ -112,7 +112,7 @@ public class arabascriptbolum4 : MonoBehaviour
             if ((this.transform.position.z - this.surucu.transform.position.z) < 79)
                 this.denkleme = true;
         }
-        this.transform.Translate(UnityEngine.Vector3.forward * ((float) this.hiz) * 100 * Time.deltaTime);
+        this.transform.Translate(Vector3.forward * ((float) this.hiz) * 100 * Time.deltaTime);
         this.konum = this.transform.position.x;
         this.SeritDegisimi();
         if (this.surucu.transform.position.z - this.transform.position.z > 10)
@@ -163,14 +163,14 @@ public class arabascriptbolum4 : MonoBehaviour
                 else
                     if (this.c > 3){
                         if (this.gec == a){
-                            this.transform.Translate(UnityEngine.Vector3.left * .02f * Time.deltaTime * 100);
+                            this.transform.Translate(Vector3.left * .02f * Time.deltaTime * 100);
                             this.hizAyarla();
                             this.solsinyal.renderer.enabled = true;
                         }
                     }
                     else
                         if (this.gec == a){
-                            this.transform.Translate(UnityEngine.Vector3.right * .02f * Time.deltaTime * 100);
+                            this.transform.Translate(Vector3.right * .02f * Time.deltaTime * 100);
                             this.hizAyarla();
                             this.sagsinyal.renderer.enabled = true;
                         }
@@ -215,13 +215,13 @@ public class arabascriptbolum4 : MonoBehaviour
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;
-            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 2 - 4)))){
-                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 2 + 4)))){
-                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x + 40), (float) y, (float) z))){
-                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x + 40), (float) y, (float) z))){
-                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2 + 60)))){
-                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2 - 60)))){
-                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) z), new UnityEngine.Vector3((float) (x + this.k / 2 + 40), (float) y, (float) z))){
+            if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 2 - 4)))){
+                if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 2)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 2 + 4)))){
+                    if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z + this.j / 2)), new Vector3((float) (x + 40), (float) y, (float) z))){
+                        if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z - this.j / 2)), new Vector3((float) (x + 40), (float) y, (float) z))){
+                            if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z + this.j / 2)), new Vector3((float) x, (float) y, (float) (z + this.j / 2 + 60)))){
+                                if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z - this.j / 2)), new Vector3((float) x, (float) y, (float) (z - this.j / 2 - 60)))){
+                                    if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) z), new Vector3((float) (x + this.k / 2 + 40), (float) y, (float) z))){
                                         this.gec = true;
                                         this.sagDenk = false;
                                     }
@@ -244,13 +244,13 @@ public class arabascriptbolum4 : MonoBehaviour
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;
-            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 2 - 4)))){
-                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 2 + 4)))){
-                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
-                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
-                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2 - 60)))){
-                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2 + 60)))){
-                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) z), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+            if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 2 - 4)))){
+                if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 2 + 4)))){
+                    if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+                        if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+                            if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z - this.j / 2)), new Vector3((float) x, (float) y, (float) (z - this.j / 2 - 60)))){
+                                if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z + this.j / 2)), new Vector3((float) x, (float) y, (float) (z + this.j / 2 + 60)))){
+                                    if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) z), new Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
                                         this.gec = true;
                                         this.sagDenk = false;
                                     }

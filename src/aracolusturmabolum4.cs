@@ -60,7 +60,7 @@ public class aracolusturmabolum4 : MonoBehaviour
         if (this.rasgele > this.sayi){
             this.aralik = UnityEngine.Random.Range(90, 140);
             this.@object = this.araclar[UnityEngine.Random.Range(0, 5)];
-            UnityEngine.Object.Instantiate(this.@object, new UnityEngine.Vector3((float) this.gidisSeritleri[UnityEngine.Random.Range(0, 4)], this.@object.transform.position.y, (float) (this.konum + this.aralik)), UnityEngine.Quaternion.identity);
+            UnityEngine.Object.Instantiate(this.@object, new Vector3((float) this.gidisSeritleri[UnityEngine.Random.Range(0, 4)], this.@object.transform.position.y, (float) (this.konum + this.aralik)), Quaternion.identity);
         }
     }
 }

@@ -112,7 +112,7 @@ public class kamyonscriptbolum5 : MonoBehaviour
             if ((this.transform.position.z - this.surucu.transform.position.z) < 79)
                 this.denkleme = true;
         }
-        this.transform.Translate(UnityEngine.Vector3.forward * ((float) this.hiz) * 100 * Time.deltaTime);
+        this.transform.Translate(Vector3.forward * ((float) this.hiz) * 100 * Time.deltaTime);
         this.konum = this.transform.position.x;
         this.SeritDegisimi();
         if (this.surucu.transform.position.z - this.transform.position.z > 30)
@@ -164,14 +164,14 @@ public class kamyonscriptbolum5 : MonoBehaviour
                     if (this.c > 3){
                         if (this.gec == a){
                             this.hizAyarla();
-                            this.transform.Translate(UnityEngine.Vector3.left * .02f * Time.deltaTime * 100);
+                            this.transform.Translate(Vector3.left * .02f * Time.deltaTime * 100);
                             this.solsinyal.renderer.enabled = true;
                         }
                     }
                     else
                         if (this.gec == a){
                             this.hizAyarla();
-                            this.transform.Translate(UnityEngine.Vector3.right * .02f * Time.deltaTime * 100);
+                            this.transform.Translate(Vector3.right * .02f * Time.deltaTime * 100);
                             this.sagsinyal.renderer.enabled = true;
                         }
             }
@@ -215,15 +215,15 @@ public class kamyonscriptbolum5 : MonoBehaviour
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;
-            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 4)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 4)))){
-                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 4)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 4)))){
-                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 2 - 8)))){
-                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 2 + 8)))){
-                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x + 40), (float) y, (float) z))){
-                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x + 40), (float) y, (float) z))){
-                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2 + 80)))){
-                                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2 - 80)))){
-                                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x + this.k / 2), (float) y, (float) z), new UnityEngine.Vector3((float) (x + this.k / 2 + 40), (float) y, (float) z))){
+            if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 4)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 4)))){
+                if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 4)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 4)))){
+                    if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 2 - 8)))){
+                        if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 2)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 2 + 8)))){
+                            if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z + this.j / 2)), new Vector3((float) (x + 40), (float) y, (float) z))){
+                                if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z - this.j / 2)), new Vector3((float) (x + 40), (float) y, (float) z))){
+                                    if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z + this.j / 2)), new Vector3((float) x, (float) y, (float) (z + this.j / 2 + 80)))){
+                                        if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z - this.j / 2)), new Vector3((float) x, (float) y, (float) (z - this.j / 2 - 80)))){
+                                            if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) z), new Vector3((float) (x + this.k / 2 + 40), (float) y, (float) z))){
                                                 this.gec = true;
                                                 this.sagDenk = false;
                                             }
@@ -248,15 +248,15 @@ public class kamyonscriptbolum5 : MonoBehaviour
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;
-            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 4)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 4)))){
-                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 4)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 4)))){
-                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 2 - 8)))){
-                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 2 + 8)))){
-                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
-                                if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
-                                    if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z - this.j / 2 - 80)))){
-                                        if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2)), new UnityEngine.Vector3((float) x, (float) y, (float) (z + this.j / 2 + 80)))){
-                                            if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float) (x - this.k / 2), (float) y, (float) z), new UnityEngine.Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+            if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 4)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 4)))){
+                if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 4)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 4)))){
+                    if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 2 - 8)))){
+                        if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 2 + 8)))){
+                            if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 2)), new Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+                                if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
+                                    if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z - this.j / 2)), new Vector3((float) x, (float) y, (float) (z - this.j / 2 - 80)))){
+                                        if (!Physics.Linecast(new Vector3((float) x, (float) y, (float) (z + this.j / 2)), new Vector3((float) x, (float) y, (float) (z + this.j / 2 + 80)))){
+                                            if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) z), new Vector3((float) (x - this.k / 2 - 40), (float) y, (float) z))){
                                                 this.gec = true;
                                                 this.sagDenk = false;
                                             }

@@ -1,9 +1,10 @@
 using System;
+using UnityEngine;
 using PreviewLabs;
-[System.Serializable]
-public class hareket : UnityEngine.MonoBehaviour
+[Serializable]
+public class hareket : MonoBehaviour
 {
-	private UnityEngine.GameObject sphere;
+	private GameObject sphere;
 
 	private bool isCrashed;
 
@@ -11,23 +12,23 @@ public class hareket : UnityEngine.MonoBehaviour
 
 	private int makas;
 
-	public UnityEngine.Texture gazPedali400;
+	public Texture gazPedali400;
 
 	private int oyunbitincepuan;
 
 	private bool scorevarmi;
 
-	public UnityEngine.Texture frenPedali400;
+	public Texture frenPedali400;
 
-	private UnityEngine.GUIText guiText1;
+	private GUIText guiText1;
 
-	public UnityEngine.AudioClip kazasesi;
+	public AudioClip kazasesi;
 
 	private bool hizdugme;
 
-	public UnityEngine.GameObject puanyazisi;
+	public GameObject puanyazisi;
 
-	public UnityEngine.GameObject puanyazisi1000;
+	public GameObject puanyazisi1000;
 
 	private bool frendugme;
 
@@ -51,11 +52,11 @@ public class hareket : UnityEngine.MonoBehaviour
 
 	private int yandangecme;
 
-	private UnityEngine.GUIText score;
+	private GUIText score;
 
-	private UnityEngine.GUIText countdown;
+	private GUIText countdown;
 
-	public UnityEngine.Texture pause;
+	public Texture pause;
 
 	private bool dugmeaktif;
 
@@ -69,7 +70,7 @@ public class hareket : UnityEngine.MonoBehaviour
 
 	private bool cikmak;
 
-	public UnityEngine.GUISkin MenuSkin;
+	public GUISkin MenuSkin;
 
 	private int puan;
 
@@ -77,7 +78,7 @@ public class hareket : UnityEngine.MonoBehaviour
 
 	private double k;
 
-	private UnityEngine.BoxCollider box;
+	private BoxCollider box;
 
 	public hareket()
 	{
@@ -91,34 +92,34 @@ public class hareket : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		{
-			box = (UnityEngine.BoxCollider)transform.collider;
+			box = (BoxCollider)transform.collider;
 			j = box.size.z * transform.localScale.z;
 			k = box.size.x * transform.localScale.x;
 			makas = 0;
-			UnityEngine.Screen.orientation = UnityEngine.ScreenOrientation.LandscapeLeft;
-			UnityEngine.Screen.sleepTimeout = -1;
+			Screen.orientation = ScreenOrientation.LandscapeLeft;
+			Screen.sleepTimeout = -1;
 			int a = 1;
-			UnityEngine.Vector3 b = transform.localScale;
+			Vector3 b = transform.localScale;
 			float ag = b.x = a;
-			UnityEngine.Vector3 ah;
+			Vector3 ah;
 			transform.localScale = ah = b;
 			int c = 1;
-			UnityEngine.Vector3 i = transform.localScale;
+			Vector3 i = transform.localScale;
 			float ai = i.y = c;
-			UnityEngine.Vector3 aj;
+			Vector3 aj;
 			transform.localScale = aj = i;
 			int t = 1;
-			UnityEngine.Vector3 y = transform.localScale;
+			Vector3 y = transform.localScale;
 			float ak = y.z = t;
-			UnityEngine.Vector3 al;
+			Vector3 al;
 			transform.localScale = al = y;
-			sphere = UnityEngine.GameObject.Find("Surucu");
+			sphere = GameObject.Find("Surucu");
 			InvokeRepeating("puanlama", 0.5f, 0.1f);
 			hiz = 0.1f;
-			guiText1 = UnityEngine.GameObject.FindWithTag("Player").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
+			guiText1 = GameObject.FindWithTag("Player").GetComponent(typeof(GUIText)) as GUIText;
 			ilkkonum = (int)transform.position.z;
-			countdown = UnityEngine.GameObject.FindWithTag("Finish").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
-			score = UnityEngine.GameObject.FindWithTag("Respawn").GetComponent(typeof(UnityEngine.GUIText)) as UnityEngine.GUIText;
+			countdown = GameObject.FindWithTag("Finish").GetComponent(typeof(GUIText)) as GUIText;
+			score = GameObject.FindWithTag("Respawn").GetComponent(typeof(GUIText)) as GUIText;
 			aracoz = PreviewLabs.PlayerPrefs.GetString("currentArac");
 			aracz = double.Parse(aracoz.Substring(0, 1)) / 10000;
 			aracx = double.Parse(aracoz.Substring(1, 1)) / 5;
@@ -130,17 +131,17 @@ public class hareket : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		{
-			if (UnityEngine.Input.touchCount >= 1)
+			if (Input.touchCount >= 1)
 			{
-				UnityEngine.Touch a = UnityEngine.Input.touches[0];
-				if (a.phase != UnityEngine.TouchPhase.Ended && a.phase != UnityEngine.TouchPhase.Canceled)
+				Touch a = Input.touches[0];
+				if (a.phase != TouchPhase.Ended && a.phase != TouchPhase.Canceled)
 				{
-					if (a.position.x < UnityEngine.Screen.width / 3 && a.position.y < UnityEngine.Screen.height / 2)
+					if (a.position.x < Screen.width / 3 && a.position.y < Screen.height / 2)
 						frendugme = true;
 					else
 						frendugme = false;
 
-					if (a.position.x > UnityEngine.Screen.width * 2 / 3 && a.position.y < UnityEngine.Screen.height / 2)
+					if (a.position.x > Screen.width * 2 / 3 && a.position.y < Screen.height / 2)
 						hizdugme = true;
 					else
 						hizdugme = false;
@@ -152,9 +153,9 @@ public class hareket : UnityEngine.MonoBehaviour
 				hizdugme = false;
 			}
 
-			if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape) && !pausemi && !isCrashed)
+			if (Input.GetKeyDown(KeyCode.Escape) && !pausemi && !isCrashed)
 			{
-				UnityEngine.Time.timeScale = 0f;
+				Time.timeScale = 0f;
 				cikmak = true;
 			}
 
@@ -180,13 +181,13 @@ public class hareket : UnityEngine.MonoBehaviour
 		{
 			if (!isCrashed)
 			{
-				transform.Translate(UnityEngine.Vector3.forward * hiz * 100 * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
-				sphere.transform.Translate(UnityEngine.Vector3.forward * hiz * 100 * UnityEngine.Time.deltaTime, UnityEngine.Space.World);
+				transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime, Space.World);
+				sphere.transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime, Space.World);
 			}
 			else
 			{
-				transform.Translate(UnityEngine.Vector3.forward * 0, UnityEngine.Space.World);
-				sphere.transform.Translate(UnityEngine.Vector3.forward * 0, UnityEngine.Space.World);
+				transform.Translate(Vector3.forward * 0, Space.World);
+				sphere.transform.Translate(Vector3.forward * 0, Space.World);
 			}
 		}
 	}
@@ -194,23 +195,23 @@ public class hareket : UnityEngine.MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		{
-			UnityEngine.Vector3 a = UnityEngine.Vector3.zero;
-			a.x = -UnityEngine.Input.acceleration.y;
+			Vector3 a = Vector3.zero;
+			a.x = -Input.acceleration.y;
 			if (a.x < 0)
 				if (transform.position.x > 91.256f)
-					transform.Translate((float)(a.x * aracx * hiz * UnityEngine.Time.deltaTime * 50), 0, 0, UnityEngine.Space.World);
+					transform.Translate((float)(a.x * aracx * hiz * Time.deltaTime * 50), 0, 0, Space.World);
 			if (a.x > 0)
 				if (transform.position.x < 108.79f)
-					transform.Translate((float)(a.x * aracx * hiz * UnityEngine.Time.deltaTime * 50), 0, 0, UnityEngine.Space.World);
+					transform.Translate((float)(a.x * aracx * hiz * Time.deltaTime * 50), 0, 0, Space.World);
 			float b = a.x * 0.06f;
-			UnityEngine.Quaternion c = transform.rotation;
+			Quaternion c = transform.rotation;
 			float ae = c.y = b;
-			UnityEngine.Quaternion af;
+			Quaternion af;
 			transform.rotation = af = c;
 			float i = a.x * 0.1f * hiz;
-			UnityEngine.Quaternion t = transform.rotation;
+			Quaternion t = transform.rotation;
 			float ag = t.z = i;
-			UnityEngine.Quaternion ah;
+			Quaternion ah;
 			transform.rotation = ah = t;
 		}
 	}
@@ -235,44 +236,44 @@ public class hareket : UnityEngine.MonoBehaviour
 					puan = (int)(puan + hiz * 10);
 				else if (transform.position.x < 98)
 					puan = (int)(puan + hiz * 5);
-				if (UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a - k / 2), (float)b, (float)(c - j / 2)), new UnityEngine.Vector3((float)(a - k / 2 - 4), (float)b, (float)(c - j / 2 - 3))) && UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a + k / 2), (float)b, (float)(c + j / 2)), new UnityEngine.Vector3((float)(a + k / 2 + 4), (float)b, (float)(c + j / 2 + 3))))
+				if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)(c - j / 2)), new Vector3((float)(a - k / 2 - 4), (float)b, (float)(c - j / 2 - 3))) && Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)(c + j / 2)), new Vector3((float)(a + k / 2 + 4), (float)b, (float)(c + j / 2 + 3))))
 				{
-					if (-UnityEngine.Input.acceleration.y < -0.1f && makas == 0)
+					if (-Input.acceleration.y < -0.1f && makas == 0)
 					{
 						makas = 1;
 						puan += 1000;
 						atilanmakas++;
-						UnityEngine.Object.Instantiate(puanyazisi1000, new UnityEngine.Vector3((float)a, (float)(b + 5), (float)c), UnityEngine.Quaternion.identity);
+						UnityEngine.Object.Instantiate(puanyazisi1000, new Vector3((float)a, (float)(b + 5), (float)c), Quaternion.identity);
 					}
 				}
-				else if (UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a - k / 2), (float)b, (float)(c + j / 2)), new UnityEngine.Vector3((float)(a - k / 2 - 4), (float)b, (float)(c + j / 2 + 3))) && UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a + k / 2), (float)b, (float)(c - j / 2)), new UnityEngine.Vector3((float)(a + k / 2 + 4), (float)b, (float)(c - j / 2 - 3))))
+				else if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)(c + j / 2)), new Vector3((float)(a - k / 2 - 4), (float)b, (float)(c + j / 2 + 3))) && Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)(c - j / 2)), new Vector3((float)(a + k / 2 + 4), (float)b, (float)(c - j / 2 - 3))))
 				{
-					if (-UnityEngine.Input.acceleration.y > 0.1f && makas == 0)
+					if (-Input.acceleration.y > 0.1f && makas == 0)
 					{
 						makas = 1;
 						puan += 1000;
 						atilanmakas++;
-						UnityEngine.Object.Instantiate(puanyazisi1000, new UnityEngine.Vector3((float)a, (float)(b + 5), (float)c), UnityEngine.Quaternion.identity);
+						UnityEngine.Object.Instantiate(puanyazisi1000, new Vector3((float)a, (float)(b + 5), (float)c), Quaternion.identity);
 					}
 				}
-				else if (UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a + k / 2), (float)b, (float)c), new UnityEngine.Vector3((float)(a + k / 2 + 2), (float)b, (float)c)))
+				else if (Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)c), new Vector3((float)(a + k / 2 + 2), (float)b, (float)c)))
 				{
 					if (makas == 0)
 					{
 						makas = 1;
 						puan += 100;
 						yandangecme++;
-						UnityEngine.Object.Instantiate(puanyazisi, new UnityEngine.Vector3((float)(a + 1), (float)(b + 5), (float)c), UnityEngine.Quaternion.identity);
+						UnityEngine.Object.Instantiate(puanyazisi, new Vector3((float)(a + 1), (float)(b + 5), (float)c), Quaternion.identity);
 					}
 				}
-				else if (UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(a - k / 2), (float)b, (float)c), new UnityEngine.Vector3((float)(a - k / 2 - 2), (float)b, (float)c)))
+				else if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)c), new Vector3((float)(a - k / 2 - 2), (float)b, (float)c)))
 				{
 					if (makas == 0)
 					{
 						makas = 1;
 						puan += 100;
 						yandangecme++;
-						UnityEngine.Object.Instantiate(puanyazisi, new UnityEngine.Vector3((float)(a - 2), (float)(b + 5), (float)c), UnityEngine.Quaternion.identity);
+						UnityEngine.Object.Instantiate(puanyazisi, new Vector3((float)(a - 2), (float)(b + 5), (float)c), Quaternion.identity);
 					}
 				}
 				else
@@ -301,8 +302,8 @@ public class hareket : UnityEngine.MonoBehaviour
 			guiText1.enabled = false;
 			audio.Stop();
 			score.enabled = false;
-			UnityEngine.AudioSource.PlayClipAtPoint(kazasesi, sphere.transform.position);
-			UnityEngine.Time.timeScale = 0f;
+			AudioSource.PlayClipAtPoint(kazasesi, sphere.transform.position);
+			Time.timeScale = 0f;
 		}
 	}
 
@@ -310,90 +311,90 @@ public class hareket : UnityEngine.MonoBehaviour
 	{
 		{
 			bool ai = true;
-			int a = UnityEngine.Screen.width;
-			int b = UnityEngine.Screen.height;
-			UnityEngine.GUI.skin = MenuSkin;
+			int a = Screen.width;
+			int b = Screen.height;
+			GUI.skin = MenuSkin;
 			if (cikmak)
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, a, b), string.Empty);
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 6, a * 3 / 4, b / 3), "PLEASE RATE GAME");
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 8, b * 2 / 3, a / 4, a / 8), "QUIT"))
-					UnityEngine.Application.Quit();
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a * 5 / 8, b * 2 / 3, a / 4, a / 8), "RATE"))
-					UnityEngine.Application.OpenURL("market://details?id=com.example.trafficracer");
+				GUI.Box(new Rect(0, 0, a, b), string.Empty);
+				GUI.Label(new Rect(a / 8, b / 6, a * 3 / 4, b / 3), "PLEASE RATE GAME");
+				if (GUI.Button(new Rect(a / 8, b * 2 / 3, a / 4, a / 8), "QUIT"))
+					Application.Quit();
+				if (GUI.Button(new Rect(a * 5 / 8, b * 2 / 3, a / 4, a / 8), "RATE"))
+					Application.OpenURL("market://details?id=com.example.trafficracer");
 			}
 
 			if (!isCrashed && !cikmak)
 			{
-				UnityEngine.GUI.skin = MenuSkin;
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a - 10 - a / 12, 10, a / 12, a / 12), pause))
+				GUI.skin = MenuSkin;
+				if (GUI.Button(new Rect(a - 10 - a / 12, 10, a / 12, a / 12), pause))
 				{
 					pausemi = true;
-					UnityEngine.Time.timeScale = 0f;
+					Time.timeScale = 0f;
 				}
 
-				UnityEngine.GUI.Button(new UnityEngine.Rect(a * 2 / 3, b / 2, a / 3, b / 2), gazPedali400);
-				UnityEngine.GUI.Button(new UnityEngine.Rect(0, b / 2, a / 3, b / 2), frenPedali400);
+				GUI.Button(new Rect(a * 2 / 3, b / 2, a / 3, b / 2), gazPedali400);
+				GUI.Button(new Rect(0, b / 2, a / 3, b / 2), frenPedali400);
 				if (pausemi == ai)
 				{
-					UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, a, b), string.Empty);
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 4, b / 6, a / 2, b / 6), "Resume Game"))
+					GUI.Box(new Rect(0, 0, a, b), string.Empty);
+					if (GUI.Button(new Rect(a / 4, b / 6, a / 2, b / 6), "Resume Game"))
 					{
-						UnityEngine.Time.timeScale = 1f;
+						Time.timeScale = 1f;
 						pausemi = false;
 					}
 
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 4, b / 12 * 5, a / 2, b / 6), "Restart Game"))
+					if (GUI.Button(new Rect(a / 4, b / 12 * 5, a / 2, b / 6), "Restart Game"))
 					{
-						UnityEngine.Application.LoadLevel("BolumBir");
-						UnityEngine.Time.timeScale = 1f;
+						Application.LoadLevel("BolumBir");
+						Time.timeScale = 1f;
 						pausemi = false;
 					}
 
-					if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 4, b / 12 * 8, a / 2, b / 6), "Main Menu"))
+					if (GUI.Button(new Rect(a / 4, b / 12 * 8, a / 2, b / 6), "Main Menu"))
 					{
-						UnityEngine.Application.LoadLevel("Menu");
-						UnityEngine.Time.timeScale = 1f;
+						Application.LoadLevel("Menu");
+						Time.timeScale = 1f;
 						pausemi = false;
 					}
 				}
 			}
 			else if (isCrashed)
 			{
-				UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, a, b), string.Empty);
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, b * 17 / 24, a * 1 / 2, b / 10), "restart"))
+				GUI.Box(new Rect(0, 0, a, b), string.Empty);
+				if (GUI.Button(new Rect(0, b * 17 / 24, a * 1 / 2, b / 10), "restart"))
 				{
-					UnityEngine.Application.LoadLevel("BolumBir");
-					UnityEngine.Time.timeScale = 1f;
+					Application.LoadLevel("BolumBir");
+					Time.timeScale = 1f;
 				}
 
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(a / 2, b * 17 / 24, a * 1 / 2, b / 10), "main menu"))
+				if (GUI.Button(new Rect(a / 2, b * 17 / 24, a * 1 / 2, b / 10), "main menu"))
 				{
-					UnityEngine.Application.LoadLevel("Menu");
-					UnityEngine.Time.timeScale = 1f;
+					Application.LoadLevel("Menu");
+					Time.timeScale = 1f;
 				}
 
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 20, a / 3, b / 12), "MILES DRIVEN");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2, b / 20, a / 5, b / 12), (sonkonum - ilkkonum) / 10 + " miles");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b / 20, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + " coins");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 60 * 11, a / 3, b / 12), "CLOSE OVERTAKES");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2, b / 60 * 11, a / 5, b / 12), yandangecme.ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b / 60 * 11, a / 3, b / 12), (yandangecme * 10) + " coins");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b / 60 * 19, a / 3, b / 12), "GAP PASSING");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2, b / 60 * 19, a / 5, b / 12), atilanmakas.ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b / 60 * 19, a / 3, b / 12), (atilanmakas * 1000) + " coins");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b * 5 / 12, a / 3, b / 12), "TOTAL");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b * 5 / 12, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
+				GUI.Label(new Rect(a / 8, b / 20, a / 3, b / 12), "MILES DRIVEN");
+				GUI.Label(new Rect(a / 2, b / 20, a / 5, b / 12), (sonkonum - ilkkonum) / 10 + " miles");
+				GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 20, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + " coins");
+				GUI.Label(new Rect(a / 8, b / 60 * 11, a / 3, b / 12), "CLOSE OVERTAKES");
+				GUI.Label(new Rect(a / 2, b / 60 * 11, a / 5, b / 12), yandangecme.ToString());
+				GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 60 * 11, a / 3, b / 12), (yandangecme * 10) + " coins");
+				GUI.Label(new Rect(a / 8, b / 60 * 19, a / 3, b / 12), "GAP PASSING");
+				GUI.Label(new Rect(a / 2, b / 60 * 19, a / 5, b / 12), atilanmakas.ToString());
+				GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 60 * 19, a / 3, b / 12), (atilanmakas * 1000) + " coins");
+				GUI.Label(new Rect(a / 8, b * 5 / 12, a / 3, b / 12), "TOTAL");
+				GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 5 / 12, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
 				if (!scorevarmi)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
-					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
+					GUI.Label(new Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
+					GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
 					PreviewLabs.PlayerPrefs.SetInt("score1", puan);
 				}
 				else if (puan > oyunbitincepuan)
 				{
-					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
-					UnityEngine.GUI.Label(new UnityEngine.Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
+					GUI.Label(new Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
+					GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
 					PreviewLabs.PlayerPrefs.SetInt("score1", puan);
 				}
 

@@ -1,14 +1,15 @@
 using System;
-[System.Serializable]
-public class kamyonScript : UnityEngine.MonoBehaviour
+using UnityEngine;
+[Serializable]
+public class kamyonScript : MonoBehaviour
 {
-	public UnityEngine.GameObject solsinyal;
+	public GameObject solsinyal;
 
 	private int oha;
 
-	public UnityEngine.GameObject sagsinyal;
+	public GameObject sagsinyal;
 
-	public UnityEngine.GameObject surucu;
+	public GameObject surucu;
 
 	private double konum;
 
@@ -36,7 +37,7 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 
 	private bool sagDenk;
 
-	private UnityEngine.BoxCollider box;
+	private BoxCollider box;
 
 	private double j;
 
@@ -60,7 +61,7 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			float ak = 108f;
 			float al = 104.92f;
 			float am = 105.08f;
-			box = (UnityEngine.BoxCollider)transform.collider;
+			box = (BoxCollider)transform.collider;
 			j = box.size.z * transform.localScale.z;
 			k = box.size.x * transform.localScale.x;
 			konum = transform.position.x;
@@ -95,7 +96,7 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 				}
 			}
 
-			surucu = UnityEngine.GameObject.Find("Surucu");
+			surucu = GameObject.Find("Surucu");
 			if (konum > 101 && konum < 102)
 				hiz = 0.3f;
 			else if (konum > 104 && konum < 106)
@@ -118,7 +119,7 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			if (!iptal && !denkleme)
 				if (transform.position.z - surucu.transform.position.z < 79)
 					denkleme = true;
-			transform.Translate(UnityEngine.Vector3.forward * (float)hiz * 100 * UnityEngine.Time.deltaTime);
+			transform.Translate(Vector3.forward * (float)hiz * 100 * Time.deltaTime);
 			konum = transform.position.x;
 			SeritDegisimi();
 			if (surucu.transform.position.z - transform.position.z > 30 || transform.position.z - surucu.transform.position.z > 120)
@@ -156,14 +157,14 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 				{
 					if (gec == y)
 					{
-						transform.Translate(UnityEngine.Vector3.left * 0.02f * UnityEngine.Time.deltaTime * 100);
+						transform.Translate(Vector3.left * 0.02f * Time.deltaTime * 100);
 						hizAyarla();
 						solsinyal.renderer.enabled = true;
 					}
 				}
 				else if (gec == y)
 				{
-					transform.Translate(UnityEngine.Vector3.right * 0.02f * UnityEngine.Time.deltaTime * 100);
+					transform.Translate(Vector3.right * 0.02f * Time.deltaTime * 100);
 					sagsinyal.renderer.enabled = true;
 					hizAyarla();
 				}
@@ -205,7 +206,7 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			i = transform.position.x;
 			t = transform.position.y;
 			x = transform.position.z;
-			if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 4)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)(x - j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 4)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)(x + j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i + k / 2 + 20), (float)t, (float)(x - j / 2 - 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i + k / 2 + 20), (float)t, (float)(x + j / 2 + 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i + 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i + k / 2), (float)t, (float)x), new UnityEngine.Vector3((float)(i + k / 2 + 40), (float)t, (float)x)))
+			if (!Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 4)), new Vector3((float)(i + 40), (float)t, (float)(x - j / 4))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 4)), new Vector3((float)(i + 40), (float)t, (float)(x + j / 4))) && !Physics.Linecast(new Vector3((float)(i + k / 2), (float)t, (float)(x - j / 2)), new Vector3((float)(i + k / 2 + 20), (float)t, (float)(x - j / 2 - 5))) && !Physics.Linecast(new Vector3((float)(i + k / 2), (float)t, (float)(x + j / 2)), new Vector3((float)(i + k / 2 + 20), (float)t, (float)(x + j / 2 + 5))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 2)), new Vector3((float)(i + 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 2)), new Vector3((float)(i + 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 2)), new Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 2)), new Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !Physics.Linecast(new Vector3((float)(i + k / 2), (float)t, (float)x), new Vector3((float)(i + k / 2 + 40), (float)t, (float)x)))
 			{
 				gec = true;
 				sagDenk = false;
@@ -227,7 +228,7 @@ public class kamyonScript : UnityEngine.MonoBehaviour
 			i = transform.position.x;
 			t = transform.position.y;
 			x = transform.position.z;
-			if (!UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 4)), new UnityEngine.Vector3((float)(i - 40), (float)t, (float)(x + j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 4)), new UnityEngine.Vector3((float)(i - 40), (float)t, (float)(x - j / 4))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 20), (float)t, (float)(x - j / 2 - 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 20), (float)t, (float)(x + j / 2 + 5))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2)), new UnityEngine.Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !UnityEngine.Physics.Linecast(new UnityEngine.Vector3((float)(i - k / 2), (float)t, (float)x), new UnityEngine.Vector3((float)(i - k / 2 - 40), (float)t, (float)x)))
+			if (!Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 4)), new Vector3((float)(i - 40), (float)t, (float)(x + j / 4))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 4)), new Vector3((float)(i - 40), (float)t, (float)(x - j / 4))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new Vector3((float)(i - k / 2 - 20), (float)t, (float)(x - j / 2 - 5))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new Vector3((float)(i - k / 2 - 20), (float)t, (float)(x + j / 2 + 5))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 2)), new Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 2)), new Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)x), new Vector3((float)(i - k / 2 - 40), (float)t, (float)x)))
 			{
 				gec = true;
 				sagDenk = false;

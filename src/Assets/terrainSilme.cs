@@ -1,8 +1,9 @@
 using System;
-[System.Serializable]
-public class terrainSilme : UnityEngine.MonoBehaviour
+using UnityEngine;
+[Serializable]
+public class terrainSilme : MonoBehaviour
 {
-	private UnityEngine.GameObject surucu;
+	private GameObject surucu;
 
 	private double konum;
 
@@ -14,7 +15,7 @@ public class terrainSilme : UnityEngine.MonoBehaviour
 	{
 		{
 			InvokeRepeating("TerrainSil", 0, 0.5f);
-			surucu = UnityEngine.GameObject.Find("Surucu");
+			surucu = GameObject.Find("Surucu");
 		}
 	}
 
