@@ -97,7 +97,7 @@ public class hareket : MonoBehaviour
 			k = box.size.x * transform.localScale.x;
 			makas = 0;
 			Screen.orientation = ScreenOrientation.LandscapeLeft;
-			Screen.sleepTimeout = -1;
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			int a = 1;
 			Vector3 b = transform.localScale;
 			float ag = b.x = a;

@@ -111,7 +111,7 @@ public class hareketBolum3 : MonoBehaviour
 		localScale = transform.localScale;
 		localScale.z = 1.2f;
 		transform.localScale = localScale;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		sphere = GameObject.Find("Surucu");
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		hiz = 0.1f;

@@ -55,7 +55,7 @@ public class hareketBolum5: MonoBehaviour {
 		olcek.z=1.2f;
 		transform.localScale=olcek;
 		makas=0; 
-		Screen.sleepTimeout=-1;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		sphere=GameObject.Find("Surucu");
 		Screen.orientation =ScreenOrientation.LandscapeLeft;
 		hiz=0.1f;	

@@ -55,7 +55,7 @@ public class hareketscriptbolum4 : MonoBehaviour {
 		scale.z = 1.2f;
 		transform.localScale = scale;
 		
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		sphere = GameObject.Find("Surucu");
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		hiz = 0.1f;
