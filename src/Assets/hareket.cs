@@ -34,11 +34,11 @@ public class hareket : MonoBehaviour
 
 	private int sonHiz;
 
-	private bool x;
+	private bool x = true;
 
 	private bool pausemi;
 
-	private bool bikere;
+	private bool bikere = true;
 
 	private int birikenPara;
 
@@ -46,7 +46,7 @@ public class hareket : MonoBehaviour
 
 	private int sonkonum;
 
-	private int seconds;
+	private int seconds = 3;
 
 	private int atilanmakas;
 
@@ -80,375 +80,330 @@ public class hareket : MonoBehaviour
 
 	private BoxCollider box;
 
-	public hareket()
-	{
-		{
-			x = true;
-			bikere = true;
-			seconds = 3;
-		}
-	}
-
 	public virtual void Start()
 	{
-		{
-			box = (BoxCollider)transform.collider;
-			j = box.size.z * transform.localScale.z;
-			k = box.size.x * transform.localScale.x;
-			makas = 0;
-			Screen.orientation = ScreenOrientation.LandscapeLeft;
-			Screen.sleepTimeout = SleepTimeout.NeverSleep;
-			int a = 1;
-			Vector3 b = transform.localScale;
-			float ag = b.x = a;
-			Vector3 ah;
-			transform.localScale = ah = b;
-			int c = 1;
-			Vector3 i = transform.localScale;
-			float ai = i.y = c;
-			Vector3 aj;
-			transform.localScale = aj = i;
-			int t = 1;
-			Vector3 y = transform.localScale;
-			float ak = y.z = t;
-			Vector3 al;
-			transform.localScale = al = y;
-			sphere = GameObject.Find("Surucu");
-			InvokeRepeating("puanlama", 0.5f, 0.1f);
-			hiz = 0.1f;
-			guiText1 = GameObject.FindWithTag("Player").GetComponent(typeof(GUIText)) as GUIText;
-			ilkkonum = (int)transform.position.z;
-			countdown = GameObject.FindWithTag("Finish").GetComponent(typeof(GUIText)) as GUIText;
-			score = GameObject.FindWithTag("Respawn").GetComponent(typeof(GUIText)) as GUIText;
-			aracoz = PreviewLabs.PlayerPrefs.GetString("currentArac");
-			aracz = double.Parse(aracoz.Substring(0, 1)) / 10000;
-			aracx = double.Parse(aracoz.Substring(1, 1)) / 5;
-			aracc = double.Parse(aracoz.Substring(2, 1)) / 10000;
-			InvokeRepeating("Countdown", 0.5f, 1f);
-		}
+		box = (BoxCollider)transform.collider;
+		j = box.size.z * transform.localScale.z;
+		k = box.size.x * transform.localScale.x;
+		makas = 0;
+		Screen.orientation = ScreenOrientation.LandscapeLeft;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		Vector3 olcek = transform.localScale;
+		olcek.x = 1;
+		transform.localScale = olcek;
+		olcek = transform.localScale;
+		olcek.y = 1;
+		transform.localScale = olcek;
+		olcek = transform.localScale;
+		olcek.z = 1;
+		transform.localScale = olcek;
+		sphere = GameObject.Find("Surucu");
+		InvokeRepeating("puanlama", 0.5f, 0.1f);
+		hiz = 0.1f;
+		guiText1 = GameObject.FindWithTag("Player").GetComponent(typeof(GUIText)) as GUIText;
+		ilkkonum = (int)transform.position.z;
+		countdown = GameObject.FindWithTag("Finish").GetComponent(typeof(GUIText)) as GUIText;
+		score = GameObject.FindWithTag("Respawn").GetComponent(typeof(GUIText)) as GUIText;
+		aracoz = PreviewLabs.PlayerPrefs.GetString("currentArac");
+		aracz = double.Parse(aracoz.Substring(0, 1)) / 10000;
+		aracx = double.Parse(aracoz.Substring(1, 1)) / 5;
+		aracc = double.Parse(aracoz.Substring(2, 1)) / 10000;
+		InvokeRepeating("Countdown", 0.5f, 1f);
 	}
 
 	public virtual void Update()
 	{
+		if (Input.touchCount >= 1)
 		{
-			if (Input.touchCount >= 1)
+			Touch a = Input.touches[0];
+			if (a.phase != TouchPhase.Ended && a.phase != TouchPhase.Canceled)
 			{
-				Touch a = Input.touches[0];
-				if (a.phase != TouchPhase.Ended && a.phase != TouchPhase.Canceled)
-				{
-					if (a.position.x < Screen.width / 3 && a.position.y < Screen.height / 2)
-						frendugme = true;
-					else
-						frendugme = false;
+				if (a.position.x < Screen.width / 3 && a.position.y < Screen.height / 2)
+					frendugme = true;
+				else
+					frendugme = false;
 
-					if (a.position.x > Screen.width * 2 / 3 && a.position.y < Screen.height / 2)
-						hizdugme = true;
-					else
-						hizdugme = false;
-				}
+				if (a.position.x > Screen.width * 2 / 3 && a.position.y < Screen.height / 2)
+					hizdugme = true;
+				else
+					hizdugme = false;
 			}
-			else
-			{
-				frendugme = false;
-				hizdugme = false;
-			}
-
-			if (Input.GetKeyDown(KeyCode.Escape) && !pausemi && !isCrashed)
-			{
-				Time.timeScale = 0f;
-				cikmak = true;
-			}
-
-			vitesDegisimi();
-			moveCar();
-			if (frendugme == true)
-			{
-				if (hiz > 0.1f)
-					hiz = (float)(hiz - 0.01f - aracc);
-			}
-			else if (hizdugme == true)
-			{
-				if (hiz < 0.7f)
-					hiz = (float)(hiz + 0.0002f + aracz);
-			}
-			else if (hiz > 0.1f)
-				hiz -= 0.0003f;
 		}
+		else
+		{
+			frendugme = false;
+			hizdugme = false;
+		}
+
+		if (Input.GetKeyDown(KeyCode.Escape) && !pausemi && !isCrashed)
+		{
+			Time.timeScale = 0f;
+			cikmak = true;
+		}
+
+		vitesDegisimi();
+		moveCar();
+		if (frendugme == true)
+		{
+			if (hiz > 0.1f)
+				hiz = (float)(hiz - 0.01f - aracc);
+		}
+		else if (hizdugme == true)
+		{
+			if (hiz < 0.7f)
+				hiz = (float)(hiz + 0.0002f + aracz);
+		}
+		else if (hiz > 0.1f)
+			hiz -= 0.0003f;
 	}
 
 	public virtual void moveCar()
 	{
+		if (!isCrashed)
 		{
-			if (!isCrashed)
-			{
-				transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime, Space.World);
-				sphere.transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime, Space.World);
-			}
-			else
-			{
-				transform.Translate(Vector3.forward * 0, Space.World);
-				sphere.transform.Translate(Vector3.forward * 0, Space.World);
-			}
+			transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime, Space.World);
+			sphere.transform.Translate(Vector3.forward * hiz * 100 * Time.deltaTime, Space.World);
+		}
+		else
+		{
+			transform.Translate(Vector3.forward * 0, Space.World);
+			sphere.transform.Translate(Vector3.forward * 0, Space.World);
 		}
 	}
 
 	public virtual void FixedUpdate()
 	{
-		{
-			Vector3 a = Vector3.zero;
-			a.x = -Input.acceleration.y;
-			if (a.x < 0)
-				if (transform.position.x > 91.256f)
-					transform.Translate((float)(a.x * aracx * hiz * Time.deltaTime * 50), 0, 0, Space.World);
-			if (a.x > 0)
-				if (transform.position.x < 108.79f)
-					transform.Translate((float)(a.x * aracx * hiz * Time.deltaTime * 50), 0, 0, Space.World);
-			float b = a.x * 0.06f;
-			Quaternion c = transform.rotation;
-			float ae = c.y = b;
-			Quaternion af;
-			transform.rotation = af = c;
-			float i = a.x * 0.1f * hiz;
-			Quaternion t = transform.rotation;
-			float ag = t.z = i;
-			Quaternion ah;
-			transform.rotation = ah = t;
-		}
+		Vector3 acc = Vector3.zero;
+		acc.x = -Input.acceleration.y;
+		if (acc.x < 0)
+			if (transform.position.x > 91.256f)
+				transform.Translate((float)(acc.x * aracx * hiz * Time.deltaTime * 50), 0, 0, Space.World);
+		if (acc.x > 0)
+			if (transform.position.x < 108.79f)
+				transform.Translate((float)(acc.x * aracx * hiz * Time.deltaTime * 50), 0, 0, Space.World);
+		Quaternion donus = transform.rotation;
+		donus.y = acc.x * 0.06f;
+		transform.rotation = donus;
+		donus = transform.rotation;
+		donus.z = acc.x * 0.1f * hiz;
+		transform.rotation = donus;
 	}
 
 	public virtual void puanlama()
 	{
+		double a = transform.position.x;
+		double b = transform.position.y;
+		double c = transform.position.z;
+		if (hiz > 0.4f)
 		{
-			double a;
-			a = default(double);
-			double b;
-			b = default(double);
-			double c;
-			c = default(double);
-			a = transform.position.x;
-			b = transform.position.y;
-			c = transform.position.z;
-			if (hiz > 0.4f)
+			if (transform.position.x < 92)
+				puan = (int)(puan + hiz * 20);
+			else if (transform.position.x < 95)
+				puan = (int)(puan + hiz * 10);
+			else if (transform.position.x < 98)
+				puan = (int)(puan + hiz * 5);
+			if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)(c - j / 2)), new Vector3((float)(a - k / 2 - 4), (float)b, (float)(c - j / 2 - 3))) && Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)(c + j / 2)), new Vector3((float)(a + k / 2 + 4), (float)b, (float)(c + j / 2 + 3))))
 			{
-				if (transform.position.x < 92)
-					puan = (int)(puan + hiz * 20);
-				else if (transform.position.x < 95)
-					puan = (int)(puan + hiz * 10);
-				else if (transform.position.x < 98)
-					puan = (int)(puan + hiz * 5);
-				if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)(c - j / 2)), new Vector3((float)(a - k / 2 - 4), (float)b, (float)(c - j / 2 - 3))) && Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)(c + j / 2)), new Vector3((float)(a + k / 2 + 4), (float)b, (float)(c + j / 2 + 3))))
+				if (-Input.acceleration.y < -0.1f && makas == 0)
 				{
-					if (-Input.acceleration.y < -0.1f && makas == 0)
-					{
-						makas = 1;
-						puan += 1000;
-						atilanmakas++;
-						UnityEngine.Object.Instantiate(puanyazisi1000, new Vector3((float)a, (float)(b + 5), (float)c), Quaternion.identity);
-					}
+					makas = 1;
+					puan += 1000;
+					atilanmakas++;
+					UnityEngine.Object.Instantiate(puanyazisi1000, new Vector3((float)a, (float)(b + 5), (float)c), Quaternion.identity);
 				}
-				else if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)(c + j / 2)), new Vector3((float)(a - k / 2 - 4), (float)b, (float)(c + j / 2 + 3))) && Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)(c - j / 2)), new Vector3((float)(a + k / 2 + 4), (float)b, (float)(c - j / 2 - 3))))
-				{
-					if (-Input.acceleration.y > 0.1f && makas == 0)
-					{
-						makas = 1;
-						puan += 1000;
-						atilanmakas++;
-						UnityEngine.Object.Instantiate(puanyazisi1000, new Vector3((float)a, (float)(b + 5), (float)c), Quaternion.identity);
-					}
-				}
-				else if (Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)c), new Vector3((float)(a + k / 2 + 2), (float)b, (float)c)))
-				{
-					if (makas == 0)
-					{
-						makas = 1;
-						puan += 100;
-						yandangecme++;
-						UnityEngine.Object.Instantiate(puanyazisi, new Vector3((float)(a + 1), (float)(b + 5), (float)c), Quaternion.identity);
-					}
-				}
-				else if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)c), new Vector3((float)(a - k / 2 - 2), (float)b, (float)c)))
-				{
-					if (makas == 0)
-					{
-						makas = 1;
-						puan += 100;
-						yandangecme++;
-						UnityEngine.Object.Instantiate(puanyazisi, new Vector3((float)(a - 2), (float)(b + 5), (float)c), Quaternion.identity);
-					}
-				}
-				else
-					makas = 0;
-
-				guiText1.text = puan.ToString();
 			}
+			else if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)(c + j / 2)), new Vector3((float)(a - k / 2 - 4), (float)b, (float)(c + j / 2 + 3))) && Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)(c - j / 2)), new Vector3((float)(a + k / 2 + 4), (float)b, (float)(c - j / 2 - 3))))
+			{
+				if (-Input.acceleration.y > 0.1f && makas == 0)
+				{
+					makas = 1;
+					puan += 1000;
+					atilanmakas++;
+					UnityEngine.Object.Instantiate(puanyazisi1000, new Vector3((float)a, (float)(b + 5), (float)c), Quaternion.identity);
+				}
+			}
+			else if (Physics.Linecast(new Vector3((float)(a + k / 2), (float)b, (float)c), new Vector3((float)(a + k / 2 + 2), (float)b, (float)c)))
+			{
+				if (makas == 0)
+				{
+					makas = 1;
+					puan += 100;
+					yandangecme++;
+					UnityEngine.Object.Instantiate(puanyazisi, new Vector3((float)(a + 1), (float)(b + 5), (float)c), Quaternion.identity);
+				}
+			}
+			else if (Physics.Linecast(new Vector3((float)(a - k / 2), (float)b, (float)c), new Vector3((float)(a - k / 2 - 2), (float)b, (float)c)))
+			{
+				if (makas == 0)
+				{
+					makas = 1;
+					puan += 100;
+					yandangecme++;
+					UnityEngine.Object.Instantiate(puanyazisi, new Vector3((float)(a - 2), (float)(b + 5), (float)c), Quaternion.identity);
+				}
+			}
+			else
+				makas = 0;
+
+			guiText1.text = puan.ToString();
 		}
 	}
 
 	public virtual void OnTriggerEnter()
 	{
+		if (x)
 		{
-			bool c = true;
-			if (x == c)
-			{
-				scorevarmi = PreviewLabs.PlayerPrefs.HasKey("score1");
-				if (scorevarmi)
-					oyunbitincepuan = PreviewLabs.PlayerPrefs.GetInt("score1");
-				sonHiz = (int)hiz;
-				x = false;
-			}
-
-			isCrashed = true;
-			sonkonum = (int)transform.position.z;
-			guiText1.enabled = false;
-			audio.Stop();
-			score.enabled = false;
-			AudioSource.PlayClipAtPoint(kazasesi, sphere.transform.position);
-			Time.timeScale = 0f;
+			scorevarmi = PreviewLabs.PlayerPrefs.HasKey("score1");
+			if (scorevarmi)
+				oyunbitincepuan = PreviewLabs.PlayerPrefs.GetInt("score1");
+			sonHiz = (int)hiz;
+			x = false;
 		}
+
+		isCrashed = true;
+		sonkonum = (int)transform.position.z;
+		guiText1.enabled = false;
+		audio.Stop();
+		score.enabled = false;
+		AudioSource.PlayClipAtPoint(kazasesi, sphere.transform.position);
+		Time.timeScale = 0f;
 	}
 
 	public virtual void OnGUI()
 	{
+		int a = Screen.width;
+		int b = Screen.height;
+		GUI.skin = MenuSkin;
+		if (cikmak)
 		{
-			bool ai = true;
-			int a = Screen.width;
-			int b = Screen.height;
+			GUI.Box(new Rect(0, 0, a, b), string.Empty);
+			GUI.Label(new Rect(a / 8, b / 6, a * 3 / 4, b / 3), "PLEASE RATE GAME");
+			if (GUI.Button(new Rect(a / 8, b * 2 / 3, a / 4, a / 8), "QUIT"))
+				Application.Quit();
+			if (GUI.Button(new Rect(a * 5 / 8, b * 2 / 3, a / 4, a / 8), "RATE"))
+				Application.OpenURL("market://details?id=com.example.trafficracer");
+		}
+
+		if (!isCrashed && !cikmak)
+		{
 			GUI.skin = MenuSkin;
-			if (cikmak)
+			if (GUI.Button(new Rect(a - 10 - a / 12, 10, a / 12, a / 12), pause))
 			{
-				GUI.Box(new Rect(0, 0, a, b), string.Empty);
-				GUI.Label(new Rect(a / 8, b / 6, a * 3 / 4, b / 3), "PLEASE RATE GAME");
-				if (GUI.Button(new Rect(a / 8, b * 2 / 3, a / 4, a / 8), "QUIT"))
-					Application.Quit();
-				if (GUI.Button(new Rect(a * 5 / 8, b * 2 / 3, a / 4, a / 8), "RATE"))
-					Application.OpenURL("market://details?id=com.example.trafficracer");
+				pausemi = true;
+				Time.timeScale = 0f;
 			}
 
-			if (!isCrashed && !cikmak)
-			{
-				GUI.skin = MenuSkin;
-				if (GUI.Button(new Rect(a - 10 - a / 12, 10, a / 12, a / 12), pause))
-				{
-					pausemi = true;
-					Time.timeScale = 0f;
-				}
-
-				GUI.Button(new Rect(a * 2 / 3, b / 2, a / 3, b / 2), gazPedali400);
-				GUI.Button(new Rect(0, b / 2, a / 3, b / 2), frenPedali400);
-				if (pausemi == ai)
-				{
-					GUI.Box(new Rect(0, 0, a, b), string.Empty);
-					if (GUI.Button(new Rect(a / 4, b / 6, a / 2, b / 6), "Resume Game"))
-					{
-						Time.timeScale = 1f;
-						pausemi = false;
-					}
-
-					if (GUI.Button(new Rect(a / 4, b / 12 * 5, a / 2, b / 6), "Restart Game"))
-					{
-						Application.LoadLevel("BolumBir");
-						Time.timeScale = 1f;
-						pausemi = false;
-					}
-
-					if (GUI.Button(new Rect(a / 4, b / 12 * 8, a / 2, b / 6), "Main Menu"))
-					{
-						Application.LoadLevel("Menu");
-						Time.timeScale = 1f;
-						pausemi = false;
-					}
-				}
-			}
-			else if (isCrashed)
+			GUI.Button(new Rect(a * 2 / 3, b / 2, a / 3, b / 2), gazPedali400);
+			GUI.Button(new Rect(0, b / 2, a / 3, b / 2), frenPedali400);
+			if (pausemi)
 			{
 				GUI.Box(new Rect(0, 0, a, b), string.Empty);
-				if (GUI.Button(new Rect(0, b * 17 / 24, a * 1 / 2, b / 10), "restart"))
+				if (GUI.Button(new Rect(a / 4, b / 6, a / 2, b / 6), "Resume Game"))
+				{
+					Time.timeScale = 1f;
+					pausemi = false;
+				}
+
+				if (GUI.Button(new Rect(a / 4, b / 12 * 5, a / 2, b / 6), "Restart Game"))
 				{
 					Application.LoadLevel("BolumBir");
 					Time.timeScale = 1f;
+					pausemi = false;
 				}
 
-				if (GUI.Button(new Rect(a / 2, b * 17 / 24, a * 1 / 2, b / 10), "main menu"))
+				if (GUI.Button(new Rect(a / 4, b / 12 * 8, a / 2, b / 6), "Main Menu"))
 				{
 					Application.LoadLevel("Menu");
 					Time.timeScale = 1f;
+					pausemi = false;
+				}
+			}
+		}
+		else if (isCrashed)
+		{
+			GUI.Box(new Rect(0, 0, a, b), string.Empty);
+			if (GUI.Button(new Rect(0, b * 17 / 24, a * 1 / 2, b / 10), "restart"))
+			{
+				Application.LoadLevel("BolumBir");
+				Time.timeScale = 1f;
+			}
+
+			if (GUI.Button(new Rect(a / 2, b * 17 / 24, a * 1 / 2, b / 10), "main menu"))
+			{
+				Application.LoadLevel("Menu");
+				Time.timeScale = 1f;
+			}
+
+			GUI.Label(new Rect(a / 8, b / 20, a / 3, b / 12), "MILES DRIVEN");
+			GUI.Label(new Rect(a / 2, b / 20, a / 5, b / 12), (sonkonum - ilkkonum) / 10 + " miles");
+			GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 20, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + " coins");
+			GUI.Label(new Rect(a / 8, b / 60 * 11, a / 3, b / 12), "CLOSE OVERTAKES");
+			GUI.Label(new Rect(a / 2, b / 60 * 11, a / 5, b / 12), yandangecme.ToString());
+			GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 60 * 11, a / 3, b / 12), (yandangecme * 10) + " coins");
+			GUI.Label(new Rect(a / 8, b / 60 * 19, a / 3, b / 12), "GAP PASSING");
+			GUI.Label(new Rect(a / 2, b / 60 * 19, a / 5, b / 12), atilanmakas.ToString());
+			GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 60 * 19, a / 3, b / 12), (atilanmakas * 1000) + " coins");
+			GUI.Label(new Rect(a / 8, b * 5 / 12, a / 3, b / 12), "TOTAL");
+			GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 5 / 12, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
+			if (!scorevarmi)
+			{
+				GUI.Label(new Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
+				GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
+				PreviewLabs.PlayerPrefs.SetInt("score1", puan);
+			}
+			else if (puan > oyunbitincepuan)
+			{
+				GUI.Label(new Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
+				GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
+				PreviewLabs.PlayerPrefs.SetInt("score1", puan);
+			}
+
+			if (bikere)
+			{
+				if (!PreviewLabs.PlayerPrefs.HasKey("birikenPara"))
+					PreviewLabs.PlayerPrefs.SetInt("birikenPara", (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000);
+				else
+				{
+					birikenPara = PreviewLabs.PlayerPrefs.GetInt("birikenPara");
+					PreviewLabs.PlayerPrefs.SetInt("birikenPara", birikenPara + (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000);
 				}
 
-				GUI.Label(new Rect(a / 8, b / 20, a / 3, b / 12), "MILES DRIVEN");
-				GUI.Label(new Rect(a / 2, b / 20, a / 5, b / 12), (sonkonum - ilkkonum) / 10 + " miles");
-				GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 20, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + " coins");
-				GUI.Label(new Rect(a / 8, b / 60 * 11, a / 3, b / 12), "CLOSE OVERTAKES");
-				GUI.Label(new Rect(a / 2, b / 60 * 11, a / 5, b / 12), yandangecme.ToString());
-				GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 60 * 11, a / 3, b / 12), (yandangecme * 10) + " coins");
-				GUI.Label(new Rect(a / 8, b / 60 * 19, a / 3, b / 12), "GAP PASSING");
-				GUI.Label(new Rect(a / 2, b / 60 * 19, a / 5, b / 12), atilanmakas.ToString());
-				GUI.Label(new Rect(a / 2 + a / 5 + 10, b / 60 * 19, a / 3, b / 12), (atilanmakas * 1000) + " coins");
-				GUI.Label(new Rect(a / 8, b * 5 / 12, a / 3, b / 12), "TOTAL");
-				GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 5 / 12, a / 3, b / 12), (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000 + " coins");
-				if (!scorevarmi)
-				{
-					GUI.Label(new Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
-					GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
-					PreviewLabs.PlayerPrefs.SetInt("score1", puan);
-				}
-				else if (puan > oyunbitincepuan)
-				{
-					GUI.Label(new Rect(a / 8, b * 7 / 12, a / 3, b / 12), "NEW HIGHSCORE");
-					GUI.Label(new Rect(a / 2 + a / 5 + 10, b * 7 / 12, a / 3, b / 12), puan.ToString());
-					PreviewLabs.PlayerPrefs.SetInt("score1", puan);
-				}
-
-				if (bikere)
-				{
-					if (!PreviewLabs.PlayerPrefs.HasKey("birikenPara"))
-						PreviewLabs.PlayerPrefs.SetInt("birikenPara", (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000);
-					else
-					{
-						birikenPara = PreviewLabs.PlayerPrefs.GetInt("birikenPara");
-						PreviewLabs.PlayerPrefs.SetInt("birikenPara", birikenPara + (sonkonum - ilkkonum) / 10 + yandangecme * 10 + atilanmakas * 1000);
-					}
-
-					bikere = false;
-					PreviewLabs.PlayerPrefs.Flush();
-				}
+				bikere = false;
+				PreviewLabs.PlayerPrefs.Flush();
 			}
 		}
 	}
 
 	public virtual void vitesDegisimi()
 	{
-		{
-			double a = 10;
-			if (hiz > 0.1f && hiz < 0.2f)
-				audio.pitch = (float)(a * hiz);
-			else if (hiz > 0.21f && hiz < 0.35f)
-				audio.pitch = (float)(a / 1.5f * hiz);
-			else if (hiz > 0.36f && hiz < 0.5f)
-				audio.pitch = (float)(a * 2 * hiz / 5);
-			else if (hiz > 0.51f && hiz < 0.7f)
-				audio.pitch = (float)(a * 2 * hiz / 7);
-		}
+		double a = 10;
+		if (hiz > 0.1f && hiz < 0.2f)
+			audio.pitch = (float)(a * hiz);
+		else if (hiz > 0.21f && hiz < 0.35f)
+			audio.pitch = (float)(a / 1.5f * hiz);
+		else if (hiz > 0.36f && hiz < 0.5f)
+			audio.pitch = (float)(a * 2 * hiz / 5);
+		else if (hiz > 0.51f && hiz < 0.7f)
+			audio.pitch = (float)(a * 2 * hiz / 7);
 	}
 
 	public virtual void Countdown()
 	{
+		if (seconds == 0)
 		{
-			if (seconds == 0)
-			{
-				seconds--;
-				countdown.text = "GO";
-				dugmeaktif = true;
-			}
-			else if (seconds == -1)
-			{
-				countdown.enabled = false;
-				CancelInvoke("Countdown");
-			}
-			else
-			{
-				countdown.text = seconds.ToString();
-				seconds--;
-			}
+			seconds--;
+			countdown.text = "GO";
+			dugmeaktif = true;
+		}
+		else if (seconds == -1)
+		{
+			countdown.enabled = false;
+			CancelInvoke("Countdown");
+		}
+		else
+		{
+			countdown.text = seconds.ToString();
+			seconds--;
 		}
 	}
 }
