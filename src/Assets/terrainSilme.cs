@@ -7,24 +7,16 @@ public class terrainSilme : MonoBehaviour
 
 	private double konum;
 
-	public terrainSilme()
-	{
-	}
-
 	public virtual void Start()
 	{
-		{
-			InvokeRepeating("TerrainSil", 0, 0.5f);
-			surucu = GameObject.Find("Surucu");
-		}
+		InvokeRepeating("TerrainSil", 0, 0.5f);
+		surucu = GameObject.Find("Surucu");
 	}
 
 	public virtual void TerrainSil()
 	{
-		{
-			konum = surucu.transform.position.z;
-			if (konum - transform.position.z > 120)
-				UnityEngine.Object.Destroy(gameObject);
-		}
+		konum = surucu.transform.position.z;
+		if (konum - transform.position.z > 120)
+			UnityEngine.Object.Destroy(gameObject);
 	}
 }
