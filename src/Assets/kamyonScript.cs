@@ -15,7 +15,7 @@ public class kamyonScript : MonoBehaviour
 
 	private double hiz;
 
-	private bool iptal;
+	private bool iptal = true;
 
 	private int sayi;
 
@@ -29,13 +29,13 @@ public class kamyonScript : MonoBehaviour
 
 	private int c;
 
-	private bool abc;
+	private bool abc = true;
 
 	private bool gec;
 
-	private bool bikere;
+	private bool bikere = true;
 
-	private bool sagDenk;
+	private bool sagDenk = true;
 
 	private BoxCollider box;
 
@@ -43,104 +43,82 @@ public class kamyonScript : MonoBehaviour
 
 	private double k;
 
-	public kamyonScript()
-	{
-		{
-			iptal = true;
-			abc = true;
-			bikere = true;
-			sagDenk = true;
-		}
-	}
-
 	public virtual void Start()
 	{
+		box = (BoxCollider)transform.collider;
+		j = box.size.z * transform.localScale.z;
+		k = box.size.x * transform.localScale.x;
+		konum = transform.position.x;
+		if (UnityEngine.Random.Range(0, 100) > 90)
 		{
-			float ai = 101.2f;
-			float aj = 102.3f;
-			float ak = 108f;
-			float al = 104.92f;
-			float am = 105.08f;
-			box = (BoxCollider)transform.collider;
-			j = box.size.z * transform.localScale.z;
-			k = box.size.x * transform.localScale.x;
-			konum = transform.position.x;
-			if (UnityEngine.Random.Range(0, 100) > 90)
+			yonDegistirme = true;
+			oha = UnityEngine.Random.Range(40, 90);
+			if (konum > 101 && konum < 102)
 			{
-				yonDegistirme = true;
-				oha = UnityEngine.Random.Range(40, 90);
-				if (konum > 101 && konum < 102)
+				c = 1;
+				a = 105;
+				b = 106;
+			}
+			else if (konum > 104 && konum < 106)
+				if (UnityEngine.Random.Range(0, 3) > 0.9f)
 				{
-					c = 1;
-					a = 105;
-					b = 106;
-				}
-				else if (konum > 104 && konum < 106)
-					if (UnityEngine.Random.Range(0, 3) > 0.9f)
-					{
-						a = (int)ai;
-						b = (int)aj;
-						c = 0;
-					}
-					else
-					{
-						a = (int)ak;
-						b = 109;
-						c = 1;
-					}
-				else
-				{
-					a = (int)al;
-					b = (int)am;
+					a = 101;
+					b = 102;
 					c = 0;
 				}
-			}
-
-			surucu = GameObject.Find("Surucu");
-			if (konum > 101 && konum < 102)
-				hiz = 0.3f;
-			else if (konum > 104 && konum < 106)
-				hiz = 0.2f;
+				else
+				{
+					a = 108;
+					b = 109;
+					c = 1;
+				}
 			else
-				hiz = 0.1f;
+			{
+				a = 104;
+				b = 105;
+				c = 0;
+			}
 		}
+
+		surucu = GameObject.Find("Surucu");
+		if (konum > 101 && konum < 102)
+			hiz = 0.3f;
+		else if (konum > 104 && konum < 106)
+			hiz = 0.2f;
+		else
+			hiz = 0.1f;
 	}
 
 	public virtual void Update()
 	{
+		if (iptal)
 		{
-			if (iptal)
-			{
-				sayi++;
-				if (sayi == 4)
-					iptal = false;
-			}
-
-			if (!iptal && !denkleme)
-				if (transform.position.z - surucu.transform.position.z < 79)
-					denkleme = true;
-			transform.Translate(Vector3.forward * (float)hiz * 100 * Time.deltaTime);
-			konum = transform.position.x;
-			SeritDegisimi();
-			if (surucu.transform.position.z - transform.position.z > 30 || transform.position.z - surucu.transform.position.z > 120)
-				UnityEngine.Object.Destroy(gameObject);
+			sayi++;
+			if (sayi == 4)
+				iptal = false;
 		}
+
+		if (!iptal && !denkleme)
+			if (transform.position.z - surucu.transform.position.z < 79)
+				denkleme = true;
+		transform.Translate(Vector3.forward * (float)hiz * 100 * Time.deltaTime);
+		konum = transform.position.x;
+		SeritDegisimi();
+		if (surucu.transform.position.z - transform.position.z > 30 || transform.position.z - surucu.transform.position.z > 120)
+			UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void OnTriggerEnter()
 	{
-		{
-			if (iptal || denkleme)
-				UnityEngine.Object.Destroy(gameObject);
-		}
+		if (iptal || denkleme)
+			UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void OnTriggerStay() => UnityEngine.Object.Destroy(gameObject);
 
 	public virtual void SeritDegisimi()
 	{
-		bool y = true;
-		if (yonDegistirme == y)
+		if (yonDegistirme)
 			if (transform.position.z - surucu.transform.position.z < oha)
 			{
 				if (c == 1)
@@ -155,14 +133,14 @@ public class kamyonScript : MonoBehaviour
 				}
 				else if (c == 0)
 				{
-					if (gec == y)
+					if (gec)
 					{
 						transform.Translate(Vector3.left * 0.02f * Time.deltaTime * 100);
 						hizAyarla();
 						solsinyal.renderer.enabled = true;
 					}
 				}
-				else if (gec == y)
+				else if (gec)
 				{
 					transform.Translate(Vector3.right * 0.02f * Time.deltaTime * 100);
 					sagsinyal.renderer.enabled = true;
@@ -173,8 +151,7 @@ public class kamyonScript : MonoBehaviour
 
 	public virtual void hizAyarla()
 	{
-		bool i = true;
-		if (bikere == i)
+		if (bikere)
 		{
 			if (hiz > 0.25f && hiz < 0.35f)
 				hiz = 0.2f;
@@ -194,18 +171,11 @@ public class kamyonScript : MonoBehaviour
 
 	public virtual void SagiKontrolEt()
 	{
-		bool ae = true;
-		if (sagDenk == ae)
+		if (sagDenk)
 		{
-			double i;
-			i = default(double);
-			double t;
-			t = default(double);
-			double x;
-			x = default(double);
-			i = transform.position.x;
-			t = transform.position.y;
-			x = transform.position.z;
+			double i = transform.position.x;
+			double t = transform.position.y;
+			double x = transform.position.z;
 			if (!Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 4)), new Vector3((float)(i + 40), (float)t, (float)(x - j / 4))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 4)), new Vector3((float)(i + 40), (float)t, (float)(x + j / 4))) && !Physics.Linecast(new Vector3((float)(i + k / 2), (float)t, (float)(x - j / 2)), new Vector3((float)(i + k / 2 + 20), (float)t, (float)(x - j / 2 - 5))) && !Physics.Linecast(new Vector3((float)(i + k / 2), (float)t, (float)(x + j / 2)), new Vector3((float)(i + k / 2 + 20), (float)t, (float)(x + j / 2 + 5))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 2)), new Vector3((float)(i + 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 2)), new Vector3((float)(i + 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 2)), new Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 2)), new Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !Physics.Linecast(new Vector3((float)(i + k / 2), (float)t, (float)x), new Vector3((float)(i + k / 2 + 40), (float)t, (float)x)))
 			{
 				gec = true;
@@ -216,18 +186,11 @@ public class kamyonScript : MonoBehaviour
 
 	public virtual void SoluKontrolEt()
 	{
-		bool ae = true;
-		if (sagDenk == ae)
+		if (sagDenk)
 		{
-			double i;
-			i = default(double);
-			double t;
-			t = default(double);
-			double x;
-			x = default(double);
-			i = transform.position.x;
-			t = transform.position.y;
-			x = transform.position.z;
+			double i = transform.position.x;
+			double t = transform.position.y;
+			double x = transform.position.z;
 			if (!Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 4)), new Vector3((float)(i - 40), (float)t, (float)(x + j / 4))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 4)), new Vector3((float)(i - 40), (float)t, (float)(x - j / 4))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new Vector3((float)(i - k / 2 - 20), (float)t, (float)(x - j / 2 - 5))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new Vector3((float)(i - k / 2 - 20), (float)t, (float)(x + j / 2 + 5))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x + j / 2)), new Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)(x - j / 2)), new Vector3((float)(i - k / 2 - 40), (float)t, (float)x)) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x - j / 2)), new Vector3((float)i, (float)t, (float)(x - j / 2 - 40))) && !Physics.Linecast(new Vector3((float)i, (float)t, (float)(x + j / 2)), new Vector3((float)i, (float)t, (float)(x + j / 2 + 40))) && !Physics.Linecast(new Vector3((float)(i - k / 2), (float)t, (float)x), new Vector3((float)(i - k / 2 - 40), (float)t, (float)x)))
 			{
 				gec = true;
