@@ -27,10 +27,6 @@ public class ArabaScriptBolum6 : MonoBehaviour
 	
 public virtual void Start () 
 	{
-			float aa=91.50f;
-			float ab=92.50f;
-			float ad=96.80f;
-			float af=100.50f;
 		box=(BoxCollider) transform.collider; //box degiskenine nesnenin box componentini atadik.
 		j=box.size.z * transform.localScale.z;
 		k=box.size.x * transform.localScale.x;
@@ -52,8 +48,8 @@ public virtual void Start ()
 									{
 								    c=8;
 								    
-								    a=(int) aa;
-								    b=(int) ab;
+								    a=91;
+								    b=92;
 									}
 								else
 									{
@@ -69,7 +65,7 @@ public virtual void Start ()
 												if(Random.Range(0,3) > 0.9f)
 												{
 											    a = 95;
-										    	b = (int) ad;
+										    	b = 96;
 										    	c = 7;
 												}
 											else
@@ -85,7 +81,7 @@ public virtual void Start ()
 							if(Random.Range(0,3) > 0.9f)
 							{
 							a = 99;
-							b = (int) af;
+							b = 100;
 						    c = 6;
 							}
 						else

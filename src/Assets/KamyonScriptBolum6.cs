@@ -26,10 +26,6 @@ public class KamyonScriptBolum6 : MonoBehaviour
 	
 	public virtual void  Start ()
 	{
-			float ab=91.50f;
-			float ac=92.70f;
-			float ad=96.80f;
-			float af=100.50f;
 		box=(BoxCollider) transform.collider; //box degiskenine nesnenin box componentini atadik.
 		j=box.size.z * transform.localScale.z;
 		k=box.size.x * transform.localScale.x;
@@ -51,8 +47,8 @@ public class KamyonScriptBolum6 : MonoBehaviour
 									{
 								    c=8;
 								    
-								    a=(int) ab;
-								    b=(int) ac;
+								    a=91;
+								    b=92;
 									}
 								else
 									{
@@ -68,7 +64,7 @@ public class KamyonScriptBolum6 : MonoBehaviour
 												if(Random.Range(0,3) > 0.9f)
 												{
 											    a = 95;
-										    	b = (int) ad;
+										    	b = 96;
 										    	c = 7;
 												}
 											else
@@ -84,7 +80,7 @@ public class KamyonScriptBolum6 : MonoBehaviour
 							if(Random.Range(0,3) > 0.9f)
 							{
 							a = 99;
-							b = (int) af;
+							b = 100;
 						    c = 6;
 							}
 						else

@@ -35,11 +35,6 @@ public class arabaScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float ai = 101.2f;
-		float aj = 102.3f;
-		float ak = 108f;
-		float al = 104.92f;
-		float am = 105.08f;
 		box = (BoxCollider)transform.collider;
 		j = box.size.z * ((double)transform.localScale.z);
 		k = box.size.x * ((double)transform.localScale.x);
@@ -66,19 +61,19 @@ public class arabaScript : MonoBehaviour
 				}
 				if (c == 0)
 				{
-					a = ((int)ai);
-					b = ((int)aj);
+					a = 101;
+					b = 102;
 				}
 				else
 				{
-					a = ((int)ak);
+					a = 108;
 					b = 109;
 				}
 			}
 			else
 			{
-				a = ((int)al);
-				b = ((int)am);
+				a = 104;
+				b = 105;
 				c = 0;
 			}
 		}
