@@ -139,8 +139,7 @@ public class arabaScriptBolum2 : MonoBehaviour
 
 	public virtual void SeritDegisimi()
 	{
-		bool dogru = true;
-		if (yonDegistirme == dogru && !((double)transform.position.z - surucu.transform.position.z >= oha))
+		if (yonDegistirme && !((double)transform.position.z - surucu.transform.position.z >= oha))
 		{
 			if (c == 1)
 			{
@@ -156,13 +155,13 @@ public class arabaScriptBolum2 : MonoBehaviour
 			}
 			else if (c == 0)
 			{
-				if (gec == dogru)
+				if (gec)
 				{
 					transform.Translate(Vector3.left * 0.02f * Time.deltaTime * 100f);
 					hizAyarla();
 				}
 			}
-			else if (gec == dogru)
+			else if (gec)
 			{
 				transform.Translate(Vector3.right * 0.02f * Time.deltaTime * 100f);
 				hizAyarla();
@@ -172,8 +171,7 @@ public class arabaScriptBolum2 : MonoBehaviour
 
 	public virtual void hizAyarla()
 	{
-		bool dogru = true;
-		if (bikere == dogru)
+		if (bikere)
 		{
 			if (!(hiz <= 0.25f) && !(hiz >= 0.35f))
 			{
@@ -200,8 +198,7 @@ public class arabaScriptBolum2 : MonoBehaviour
 
 	public virtual void SoluKontrolEt()
 	{
-		bool dogru = true;
-		if (sagDenk == dogru)
+		if (sagDenk)
 		{
 			double px = default(double);
 			double py = default(double);
@@ -219,8 +216,7 @@ public class arabaScriptBolum2 : MonoBehaviour
 
 	public virtual void SagiKontrolEt()
 	{
-		bool dogru = true;
-		if (sagDenk == dogru)
+		if (sagDenk)
 		{
 			double px = default(double);
 			double py = default(double);

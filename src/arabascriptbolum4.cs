@@ -135,8 +135,7 @@ public class arabascriptbolum4 : MonoBehaviour
 
     public virtual void SeritDegisimi()
     {
-        var a = true;
-        if (this.yonDegistirme == a){
+        if (this.yonDegistirme){
             if (!(this.transform.position.z - this.surucu.transform.position.z >= this.oha)){
                 if (this.c == 1)
                     this.saga();
@@ -162,14 +161,14 @@ public class arabascriptbolum4 : MonoBehaviour
                 }
                 else
                     if (this.c > 3){
-                        if (this.gec == a){
+                        if (this.gec){
                             this.transform.Translate(Vector3.left * .02f * Time.deltaTime * 100);
                             this.hizAyarla();
                             this.solsinyal.renderer.enabled = true;
                         }
                     }
                     else
-                        if (this.gec == a){
+                        if (this.gec){
                             this.transform.Translate(Vector3.right * .02f * Time.deltaTime * 100);
                             this.hizAyarla();
                             this.sagsinyal.renderer.enabled = true;
@@ -180,8 +179,7 @@ public class arabascriptbolum4 : MonoBehaviour
 
     public virtual void hizAyarla()
     {
-        var a = true;
-        if (this.bikere == a){
+        if (this.bikere){
             if (this.hiz > 0.25f && this.hiz < 0.35f){
                 if (this.c == 3)
                     this.hiz = 0.2f;
@@ -210,8 +208,7 @@ public class arabascriptbolum4 : MonoBehaviour
         double x = default (double);
         double y = default (double);
         double z = default (double);
-        var a = true;
-        if (this.sagDenk == a){
+        if (this.sagDenk){
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;
@@ -239,8 +236,7 @@ public class arabascriptbolum4 : MonoBehaviour
         double x = default (double);
         double y = default (double);
         double z = default (double);
-        var a = true;
-        if (this.sagDenk == a){
+        if (this.sagDenk){
             x = this.transform.position.x;
             y = this.transform.position.y;
             z = this.transform.position.z;

@@ -226,8 +226,7 @@ public virtual void  hizAyarla ()
 
 public virtual void  saga ()
 	{
-		bool ae = true;
-		if(sagDenk==ae){
+		if(sagDenk){
 		
 		double x;
 		double y;
@@ -259,8 +258,7 @@ public virtual void  saga ()
 		
 public virtual void  sola ()
 	{
-	bool ac = true;
-		if(sagDenk==ac){
+		if(sagDenk){
 		
 		double x;
 		double y;

@@ -204,7 +204,6 @@ public class hareketBolum6 : MonoBehaviour {
     }
     void OnGUI() 
 {
-    bool boolvar = true;
     var width = Screen.width;
     var height = Screen.height;
     GUI.skin = MenuSkin;
@@ -230,7 +229,7 @@ public class hareketBolum6 : MonoBehaviour {
         }
         GUI.Button(new Rect(width*2/3, height/2, width/3, height/2), gazPedali400);
         GUI.Button(new Rect(0, height/2, width/3, height/2), frenPedali400);
-    if(pausemi==boolvar)
+    if(pausemi)
     {
     	GUI.Box (new Rect(0, 0, width, height), "");
       if(GUI.Button(new Rect(width/4, height/6, width/2, height/6), "Resume Game"))

@@ -131,8 +131,7 @@ if (iptal)
 
    public virtual void  SeritDegisimi ()
     {
-		bool u = true;
-        if (this.yonDegistirme == u) {
+        if (this.yonDegistirme) {
             if ((transform.position.z - this.surucu.transform.position.z) < oha) {
                 if (this.c == 1)
                     SagiKontrolEt();
@@ -142,13 +141,13 @@ if (iptal)
                 if ((this.konum > this.a) && (this.konum < this.b))
                     yonDegistirme = false;
                 else if (this.c == 0) {
-                    if (this.gec == u)
+                    if (this.gec)
 					{
                         transform.Translate(Vector3.left * 0.02f * Time.deltaTime * 100);
                         hizAyarla();
                     }
                 } else {
-                    if (gec == u) {
+                    if (gec) {
                         transform.Translate(Vector3.right * 0.02f * Time.deltaTime * 100);
                         hizAyarla();
                     }
@@ -158,8 +157,7 @@ if (iptal)
     }
    public virtual void  hizAyarla ()
     {
-		bool u = true;
-      if (bikere == u)
+      if (bikere)
         {
            
                 if (hiz > 0.25f && hiz < 0.35f)
@@ -179,8 +177,7 @@ if (iptal)
 
    public virtual void  SoluKontrolEt ()
         {
-	bool f = true;
-	if (sagDenk == f)
+	if (sagDenk)
 		{
 		double x = 0.0;
             double y = 0.0;
@@ -219,8 +216,7 @@ if (iptal)
 
    public virtual void  SagiKontrolEt ()
         {
-	bool f = true;
-	if (sagDenk == f)
+	if (sagDenk)
 		{
 		double x = 0.0;
             double y = 0.0;

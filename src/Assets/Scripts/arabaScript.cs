@@ -137,7 +137,6 @@ public class arabaScript : MonoBehaviour
 
 	public virtual void SeritDegisimi()
 	{
-		bool y = true;
 		if (yonDegistirme == true)
 		{
 			if (!((transform.position.z - surucu.transform.position.z) >= oha))
@@ -180,7 +179,6 @@ public class arabaScript : MonoBehaviour
 
 	public virtual void hizAyarla()
 	{
-		bool i = true;
 		if (bikere == true)
 		{
 			if ((hiz > 0.25f) && (hiz < 0.35f))
@@ -208,7 +206,6 @@ public class arabaScript : MonoBehaviour
 
 	public virtual void SagiKontrolEt()
 	{
-		bool ae = true;
 		if (sagDenk == true)
 		{
 			double konumx;
@@ -227,7 +224,6 @@ public class arabaScript : MonoBehaviour
 
 	public virtual void SoluKontrolEt()
 	{
-		bool ae = true;
 		if (sagDenk == true)
 		{
 			double konumx;
