@@ -24,14 +24,9 @@ public partial class SurucuOlusturma : MonoBehaviour
     public GameObject car17;
     public GameObject car18;
     public double arabakonumz;
-    GameObject[] suruculer;
+    GameObject[] suruculer = new GameObject[18];
     GameObject _object;
     int sayi;
-
-    public SurucuOlusturma()
-    {
-        suruculer = new GameObject[18];
-    }
 
     public virtual void Start()
     {

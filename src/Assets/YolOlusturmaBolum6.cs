@@ -9,14 +9,8 @@ public class YolOlusturmaBolum6 : MonoBehaviour
 	public GameObject surucu; //surucu
 	public GameObject terrain;
 	double konum; //surucunun o anki konumunu tutar
-	int y, y1, x, z;
+	int y, y1 = 10, x, z;
 	
-
-      public YolOlusturmaBolum6()  
-	{
-	y1 = 10;
-	}
-
 
 public virtual void  Start ()
 	{

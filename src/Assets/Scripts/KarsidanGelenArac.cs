@@ -16,10 +16,6 @@ public class KarsidanGelenArac : MonoBehaviour
 	private double[] donusSeritleri = new double[3];
 	private GameObject secilenArac;
 
-	public KarsidanGelenArac() : base()
-	{
-	}
-
 	public virtual void Start()
 	{
 		InvokeRepeating("GelenAracOlustur", 0f, 0.5f);

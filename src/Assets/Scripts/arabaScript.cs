@@ -25,14 +25,6 @@ public class arabaScript : MonoBehaviour
 	private double j;
 	private double k;
 
-	public arabaScript() : base()
-	{
-		iptal = true;
-		abc = true;
-		bikere = true;
-		sagDenk = true;
-	}
-
 	public virtual void Start()
 	{
 		box = (BoxCollider)transform.collider;

@@ -19,10 +19,6 @@ public class AracOlusturma : MonoBehaviour
 	private double[] gidisSeritleri = new double[3];
 	private GameObject secilenArac;
 
-	public AracOlusturma() : base()
-	{
-	}
-
 	public virtual void Start()
 	{
 		InvokeRepeating("AracOlustur", 0.5f, 0.3f);

@@ -7,14 +7,9 @@ public class GelenKamyon : MonoBehaviour
 	public GameObject surucu;
 	private double konum;
 	private double hiz;
-	private bool iptal;
+	private bool iptal = true;
 	private int sayi;
 	private bool denkleme;
-
-	public GelenKamyon() : base()
-	{
-		iptal = true;
-	}
 
 	public virtual void Start()
 	{

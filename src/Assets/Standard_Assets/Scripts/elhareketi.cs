@@ -7,11 +7,6 @@ public class elhareketi : MonoBehaviour
 	private double x;
 	private bool yan = true;
 
-	public elhareketi()
-	{
-		yan = true;
-	}
-
 	public virtual void Start()
 	{
 		x = transform.position.x;
