@@ -24,13 +24,11 @@ public class YolOlusturmaDorduncuBolum : MonoBehaviour
 
     public virtual void Start()
     {
-        int i = default (int);
-        int k = default (int);
-        for (i = 0; i < 4; i++){
+        for (int i = 0; i < 4; i++){
             UnityEngine.Object.Instantiate(this.terrain, new Vector3(100, 0, this.z), Quaternion.identity);
             this.z += 100;
         }
-        for (k = 0; k < 8; k++){
+        for (int k = 0; k < 8; k++){
             UnityEngine.Object.Instantiate(this.barrierSol, new Vector3(90, 1.12f, this.x), Quaternion.identity);
             UnityEngine.Object.Instantiate(this.yol, new Vector3(100, 0.06f, this.y), Quaternion.identity);
             UnityEngine.Object.Instantiate(this.barrierSag, new Vector3(110, 1.12f, this.x), Quaternion.identity);

@@ -200,12 +200,9 @@ public class arabaScriptBolum2 : MonoBehaviour
 	{
 		if (sagDenk)
 		{
-			double px = default(double);
-			double py = default(double);
-			double pz = default(double);
-			px = transform.position.x;
-			py = transform.position.y;
-			pz = transform.position.z;
+			double px = transform.position.x;
+			double py = transform.position.y;
+			double pz = transform.position.z;
 			if (!Physics.Linecast(new Vector3((float)(px - k / 2.0), (float)py, (float)(pz - j / 2.0)), new Vector3((float)(px - k / 2.0 - 20.0), (float)py, (float)(pz - j / 2.0 - 8.0))) && !Physics.Linecast(new Vector3((float)(px - k / 2.0), (float)py, (float)(pz + j / 2.0)), new Vector3((float)(px - k / 2.0 - 20.0), (float)py, (float)(pz + j / 2.0 + 8.0))) && !Physics.Linecast(new Vector3((float)(px - k / 2.0), (float)py, (float)(pz + j / 2.0)), new Vector3((float)(px - k / 2.0 - 100.0), (float)py, (float)pz)) && !Physics.Linecast(new Vector3((float)(px - k / 2.0), (float)py, (float)(pz - j / 2.0)), new Vector3((float)(px - k / 2.0 - 100.0), (float)py, (float)pz)) && !Physics.Linecast(new Vector3((float)px, (float)py, (float)(pz - j / 2.0)), new Vector3((float)px, (float)py, (float)(pz - j / 2.0 - 15.0))) && !Physics.Linecast(new Vector3((float)px, (float)py, (float)(pz + j / 2.0)), new Vector3((float)px, (float)py, (float)(pz + j / 2.0 + 15.0))) && !Physics.Linecast(new Vector3((float)(px - k / 2.0), (float)py, (float)pz), new Vector3((float)(px - k / 2.0 - 100.0), (float)py, (float)pz)))
 			{
 				gec = true;
@@ -218,12 +215,9 @@ public class arabaScriptBolum2 : MonoBehaviour
 	{
 		if (sagDenk)
 		{
-			double px = default(double);
-			double py = default(double);
-			double pz = default(double);
-			px = transform.position.x;
-			py = transform.position.y;
-			pz = transform.position.z;
+			double px = transform.position.x;
+			double py = transform.position.y;
+			double pz = transform.position.z;
 			if (!Physics.Linecast(new Vector3((float)(px + k / 2.0), (float)py, (float)(pz - j / 2.0)), new Vector3((float)(px + k / 2.0 + 20.0), (float)py, (float)(pz - j / 2.0 - 8.0))) && !Physics.Linecast(new Vector3((float)(px + k / 2.0), (float)py, (float)(pz + j / 2.0)), new Vector3((float)(px + k / 2.0 + 20.0), (float)py, (float)(pz + j / 2.0 + 8.0))) && !Physics.Linecast(new Vector3((float)(px + k / 2.0), (float)py, (float)(pz + j / 2.0)), new Vector3((float)(px + k / 2.0 + 100.0), (float)py, (float)pz)) && !Physics.Linecast(new Vector3((float)(px + k / 2.0), (float)py, (float)(pz - j / 2.0)), new Vector3((float)(px + k / 2.0 + 100.0), (float)py, (float)pz)) && !Physics.Linecast(new Vector3((float)px, (float)py, (float)(pz + j / 2.0)), new Vector3((float)px, (float)py, (float)(pz + j / 2.0 + 15.0))) && !Physics.Linecast(new Vector3((float)px, (float)py, (float)(pz - j / 2.0)), new Vector3((float)px, (float)py, (float)(pz - j / 2.0 - 15.0))) && !Physics.Linecast(new Vector3((float)(px + k / 2.0), (float)py, (float)pz), new Vector3((float)(px + k / 2.0 + 100.0), (float)py, (float)pz)))
 			{
 				gec = true;

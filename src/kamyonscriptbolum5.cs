@@ -205,13 +205,10 @@ public class kamyonscriptbolum5 : MonoBehaviour
 
     public virtual void saga()
     {
-        double x = default (double);
-        double y = default (double);
-        double z = default (double);
         if (this.sagDenk){
-            x = this.transform.position.x;
-            y = this.transform.position.y;
-            z = this.transform.position.z;
+            double x = this.transform.position.x;
+            double y = this.transform.position.y;
+            double z = this.transform.position.z;
             if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z + this.j / 4)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z + this.j / 4)))){
                 if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 4)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 4)))){
                     if (!Physics.Linecast(new Vector3((float) (x + this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x + this.k / 2 + 20), (float) y, (float) (z - this.j / 2 - 8)))){
@@ -237,13 +234,10 @@ public class kamyonscriptbolum5 : MonoBehaviour
 
     public virtual void sola()
     {
-        double x = default (double);
-        double y = default (double);
-        double z = default (double);
         if (this.sagDenk){
-            x = this.transform.position.x;
-            y = this.transform.position.y;
-            z = this.transform.position.z;
+            double x = this.transform.position.x;
+            double y = this.transform.position.y;
+            double z = this.transform.position.z;
             if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z + this.j / 4)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z + this.j / 4)))){
                 if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 4)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 4)))){
                     if (!Physics.Linecast(new Vector3((float) (x - this.k / 2), (float) y, (float) (z - this.j / 2)), new Vector3((float) (x - this.k / 2 - 20), (float) y, (float) (z - this.j / 2 - 8)))){

@@ -200,12 +200,9 @@ public class arabaScript : MonoBehaviour
 	{
 		if (sagDenk == true)
 		{
-			double konumx;
-			konumx = transform.position.x;
-			double konumy;
-			konumy = transform.position.y;
-			double konumz;
-			konumz = transform.position.z;
+			double konumx = transform.position.x;
+			double konumy = transform.position.y;
+			double konumz = transform.position.z;
 			if (!Physics.Linecast(new Vector3((float)(konumx + (k / 2)), (float)konumy, (float)(konumz - (j / 2))), new Vector3((float)(konumx + (k / 2) + 20), (float)konumy, (float)(konumz - (j / 2) - 5))) && !Physics.Linecast(new Vector3((float)(konumx + (k / 2)), (float)konumy, (float)(konumz + (j / 2))), new Vector3((float)(konumx + (k / 2) + 20), (float)konumy, (float)(konumz + (j / 2) + 5))) && !Physics.Linecast(new Vector3((float)konumx, (float)konumy, (float)(konumz + (j / 2))), new Vector3((float)(konumx + 40), (float)konumy, (float)konumz)) && !Physics.Linecast(new Vector3((float)konumx, (float)konumy, (float)(konumz - (j / 2))), new Vector3((float)(konumx + 40), (float)konumy, (float)konumz)) && !Physics.Linecast(new Vector3((float)konumx, (float)konumy, (float)(konumz + (j / 2))), new Vector3((float)konumx, (float)konumy, (float)(konumz + (j / 2) + 40))) && !Physics.Linecast(new Vector3((float)konumx, (float)konumy, (float)(konumz - (j / 2))), new Vector3((float)konumx, (float)konumy, (float)(konumz - (j / 2) - 40))) && !Physics.Linecast(new Vector3((float)(konumx + (k / 2)), (float)konumy, (float)konumz), new Vector3((float)(konumx + (k / 2) + 40), (float)konumy, (float)konumz)))
 			{
 				gec = true;
@@ -218,12 +215,9 @@ public class arabaScript : MonoBehaviour
 	{
 		if (sagDenk == true)
 		{
-			double konumx;
-			konumx = transform.position.x;
-			double konumy;
-			konumy = transform.position.y;
-			double konumz;
-			konumz = transform.position.z;
+			double konumx = transform.position.x;
+			double konumy = transform.position.y;
+			double konumz = transform.position.z;
 			if (!Physics.Linecast(new Vector3((float)(konumx - (k / 2)), (float)konumy, (float)(konumz - (j / 2))), new Vector3((float)(konumx - (k / 2) - 20), (float)konumy, (float)(konumz - (j / 2) - 5))) && !Physics.Linecast(new Vector3((float)(konumx - (k / 2)), (float)konumy, (float)(konumz + (j / 2))), new Vector3((float)(konumx - (k / 2) - 20), (float)konumy, (float)(konumz + (j / 2) + 5))) && !Physics.Linecast(new Vector3((float)(konumx - (k / 2)), (float)konumy, (float)(konumz + (j / 2))), new Vector3((float)(konumx - (k / 2) - 40), (float)konumy, (float)konumz)) && !Physics.Linecast(new Vector3((float)(konumx - (k / 2)), (float)konumy, (float)(konumz - (j / 2))), new Vector3((float)(konumx - (k / 2) - 40), (float)konumy, (float)konumz)) && !Physics.Linecast(new Vector3((float)konumx, (float)konumy, (float)(konumz - (j / 2))), new Vector3((float)konumx, (float)konumy, (float)(konumz - (j / 2) - 40))) && !Physics.Linecast(new Vector3((float)konumx, (float)konumy, (float)(konumz + (j / 2))), new Vector3((float)konumx, (float)konumy, (float)(konumz + (j / 2) + 40))) && !Physics.Linecast(new Vector3((float)(konumx - (k / 2)), (float)konumy, (float)konumz), new Vector3((float)(konumx - (k / 2) - 40), (float)konumy, (float)konumz)))
 			{
 				gec = true;
