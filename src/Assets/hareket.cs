@@ -376,15 +376,15 @@ public class hareket : MonoBehaviour
 
 	public virtual void vitesDegisimi()
 	{
-		double a = 10;
+		double pitchArac = 10;
 		if (hiz > 0.1f && hiz < 0.2f)
-			audio.pitch = (float)(a * hiz);
+			audio.pitch = (float)(pitchArac * hiz);
 		else if (hiz > 0.21f && hiz < 0.35f)
-			audio.pitch = (float)(a / 1.5f * hiz);
+			audio.pitch = (float)(pitchArac / 1.5f * hiz);
 		else if (hiz > 0.36f && hiz < 0.5f)
-			audio.pitch = (float)(a * 2 * hiz / 5);
+			audio.pitch = (float)(pitchArac * 2 * hiz / 5);
 		else if (hiz > 0.51f && hiz < 0.7f)
-			audio.pitch = (float)(a * 2 * hiz / 7);
+			audio.pitch = (float)(pitchArac * 2 * hiz / 7);
 	}
 
 	public virtual void Countdown()

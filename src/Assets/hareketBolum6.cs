@@ -306,18 +306,18 @@ public class hareketBolum6 : MonoBehaviour {
 }
 
  void vitesDegisimi(){
-        double min =10;
+        double pitchArac =10;
         if(hiz>0.1f && hiz < 0.2f){
-            audio.pitch = (float)(min*hiz);
+            audio.pitch = (float)(pitchArac*hiz);
         }
         else if(hiz> 0.21f && hiz<0.35f){
-            audio.pitch = (float)(min/1.5*hiz);
+            audio.pitch = (float)(pitchArac/1.5*hiz);
         }
         else if(hiz>0.36f && hiz<0.5f){
-            audio.pitch = (float)(min*2*hiz/5);
+            audio.pitch = (float)(pitchArac*2*hiz/5);
         }
         else if(hiz>0.51f && hiz<0.7f){
-            audio.pitch = (float)(min*2*hiz/7);
+            audio.pitch = (float)(pitchArac*2*hiz/7);
         }
     }
 void Countdown() {

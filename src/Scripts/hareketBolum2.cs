@@ -483,23 +483,23 @@ public virtual void Start()
 	 public virtual void  vitesDegisimi()
         {
 		
-		 double b= 10;
+		 double pitchArac= 10;
 		   if (hiz > 0.1f && hiz < 0.2f)
             {
-               GetComponent<AudioSource>().pitch = (float) (b* hiz);
+               GetComponent<AudioSource>().pitch = (float) (pitchArac* hiz);
             }
 
             else if (hiz > 0.21f && hiz < 0.35f)
             {
-              GetComponent<AudioSource>().pitch = (float) ((b/1.5f)* hiz);
+              GetComponent<AudioSource>().pitch = (float) ((pitchArac/1.5f)* hiz);
             }
             else if (hiz > 0.36f && hiz < 0.50f)
             {
-                GetComponent<AudioSource>().pitch = (float) (b*2* hiz/5);
+                GetComponent<AudioSource>().pitch = (float) (pitchArac*2* hiz/5);
             }
             else if (hiz > 0.51f && hiz < 0.7f)
             {
-                GetComponent<AudioSource>().pitch = (float) (b*2* hiz/7);
+                GetComponent<AudioSource>().pitch = (float) (pitchArac*2* hiz/7);
             }
 
 		

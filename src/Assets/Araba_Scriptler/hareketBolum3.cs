@@ -411,22 +411,22 @@ public class hareketBolum3 : MonoBehaviour
 
 	public virtual void vitesDegisimi()
 	{
-		double num = 10;
+		double pitchArac = 10;
 		if (!(hiz <= 0.1f) && !(hiz >= 0.2f))
 		{
-			audio.pitch = (float)(num * hiz);
+			audio.pitch = (float)(pitchArac * hiz);
 		}
 		else if (!(hiz <= 0.21f) && !(hiz >= 0.35f))
 		{
-			audio.pitch = (float)(num / 1.5 * hiz);
+			audio.pitch = (float)(pitchArac / 1.5 * hiz);
 		}
 		else if (!(hiz <= 0.36f) && !(hiz >= 0.5f))
 		{
-			audio.pitch = (float)(num * 2.0 * hiz / 5.0);
+			audio.pitch = (float)(pitchArac * 2.0 * hiz / 5.0);
 		}
 		else if (!(hiz <= 0.51f) && !(hiz >= 0.7f))
 		{
-			audio.pitch = (float)(num * 2.0 * hiz / 7.0);
+			audio.pitch = (float)(pitchArac * 2.0 * hiz / 7.0);
 		}
 	}
 
