@@ -15,12 +15,10 @@ public class elhareketi : MonoBehaviour
 
 	public virtual void Update()
 	{
-		double num = x + Mathf.Sin(Time.time * 3f);
+		double konumx = x + Mathf.Sin(Time.time * 3f);
 		Vector3 position = transform.position;
-		float num2;
-		position.x = (num2 = (float)num);
-		Vector3 vector;
-		transform.position = (vector = position);
+		position.x = (float)konumx;
+		transform.position = position;
 	}
 
 	public virtual void OnGUI()
