@@ -28,7 +28,7 @@ public class AracOlusturmaBolum2 : MonoBehaviour
 
 	private double[] gidisSeritleri = new double[3];
 
-	private GameObject @object;
+	private GameObject secilenArac;
 
 	private double sure;
 
@@ -66,8 +66,8 @@ public class AracOlusturmaBolum2 : MonoBehaviour
 		if (rasgele > sayi)
 		{
 			aralik = UnityEngine.Random.Range(90, 140);
-			@object = araclar[UnityEngine.Random.Range(0, 5)];
-			UnityEngine.Object.Instantiate(@object, new Vector3((float)gidisSeritleri[UnityEngine.Random.Range(0, 3)], @object.transform.position.y, (float)(konum + aralik)), Quaternion.identity);
+			secilenArac = araclar[UnityEngine.Random.Range(0, 5)];
+			UnityEngine.Object.Instantiate(secilenArac, new Vector3((float)gidisSeritleri[UnityEngine.Random.Range(0, 3)], secilenArac.transform.position.y, (float)(konum + aralik)), Quaternion.identity);
 		}
 	}
 }

@@ -25,7 +25,7 @@ public partial class SurucuOlusturma : MonoBehaviour
     public GameObject car18;
     public double arabakonumz;
     GameObject[] suruculer = new GameObject[18];
-    GameObject _object;
+    GameObject secilenArac;
     int sayi;
 
     public virtual void Start()
@@ -49,8 +49,8 @@ public partial class SurucuOlusturma : MonoBehaviour
         suruculer[16] = car17;
         suruculer[17] = car18;
         sayi = PreviewLabs.PlayerPrefs.GetInt("arac");
-        _object = suruculer[sayi];
-        Instantiate(_object, new Vector3(100, _object.transform.position.y, (float) arabakonumz), Quaternion.identity);
+        secilenArac = suruculer[sayi];
+        Instantiate(secilenArac, new Vector3(100, secilenArac.transform.position.y, (float) arabakonumz), Quaternion.identity);
     }
 
     public virtual void Main()

@@ -30,7 +30,7 @@ public class aracolusturmabolum4 : MonoBehaviour
 
     private double[] gidisSeritleri = new double[4];
 
-    private GameObject @object;
+    private GameObject secilenArac;
 
     public virtual void Start()
     {
@@ -59,8 +59,8 @@ public class aracolusturmabolum4 : MonoBehaviour
         this.rasgele = UnityEngine.Random.Range(0, 100);
         if (this.rasgele > this.sayi){
             this.aralik = UnityEngine.Random.Range(90, 140);
-            this.@object = this.araclar[UnityEngine.Random.Range(0, 5)];
-            UnityEngine.Object.Instantiate(this.@object, new Vector3((float) this.gidisSeritleri[UnityEngine.Random.Range(0, 4)], this.@object.transform.position.y, (float) (this.konum + this.aralik)), Quaternion.identity);
+            this.secilenArac = this.araclar[UnityEngine.Random.Range(0, 5)];
+            UnityEngine.Object.Instantiate(this.secilenArac, new Vector3((float) this.gidisSeritleri[UnityEngine.Random.Range(0, 4)], this.secilenArac.transform.position.y, (float) (this.konum + this.aralik)), Quaternion.identity);
         }
     }
 }

@@ -14,7 +14,7 @@ public class AracOlusturmaBolum5 : MonoBehaviour {
     private GameObject[] araclar = new GameObject[5];
     private double sure;
     private double[] gidisSeritleri = new double[4];
-    private GameObject @object;
+    private GameObject secilenArac;
     void Start() {
           InvokeRepeating("AracOlustur",0.5f,0.3f);
         sayi = 40;
@@ -38,8 +38,8 @@ public class AracOlusturmaBolum5 : MonoBehaviour {
         rasgele = Random.Range(0,100);
         if(rasgele>sayi){
         aralik = Random.Range(90,140);
-        @object = araclar[Random.Range(0,5)];
-        Instantiate(@object, new Vector3 ((float)gidisSeritleri[Random.Range(0,4)],@object.transform.position.y,(float)(konum+aralik)), Quaternion.identity);
+        secilenArac = araclar[Random.Range(0,5)];
+        Instantiate(secilenArac, new Vector3 ((float)gidisSeritleri[Random.Range(0,4)],secilenArac.transform.position.y,(float)(konum+aralik)), Quaternion.identity);
         }
     }
 }
