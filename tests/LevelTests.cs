@@ -1,4 +1,4 @@
-// The levels' jobs (L1-L6), through each level as the start builds it.
+// The six levels, played as the start builds them.
 using System.IO;
 using System.Linq;
 using System.Reflection;

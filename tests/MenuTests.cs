@@ -1,4 +1,4 @@
-// The Menu's jobs (M1-M7), through the Menu as the start builds it and drives it.
+// The Menu, played as the start builds and drives it.
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
