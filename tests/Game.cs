@@ -34,9 +34,9 @@ sealed class Game
 		return output.ToString().Substring(from);
 	}
 
-	// A level as the Menu's map would load it, its first frame done.
 	public string Printed => output.ToString();
 
+	// A level as the Menu's map would load it, its first frame done.
 	public void Load(string scene)
 	{
 		Application.LoadLevel(scene);
