@@ -195,13 +195,13 @@ public class arabasirasi : MonoBehaviour{
 	public void sagakaydir () {
 		if(araba != 17)
 		{
-			Destroy(GameObject.Find(arabaisimleri[araba].ToString()));
+			Destroy(GameObject.Find(arabaisimleri[araba]));
 			Instantiate(arabalar[araba+1],new Vector3(6.241827f,-1.4f,0),Quaternion.identity);
 			araba++;
 		}
 		else
 		{
-			Destroy(GameObject.Find(arabaisimleri[araba].ToString()));
+			Destroy(GameObject.Find(arabaisimleri[araba]));
 			Instantiate(arabalar[0],new Vector3(6.241827f,-1.4f,0),Quaternion.identity);
 			araba = 0;
 		}
@@ -227,13 +227,13 @@ public class arabasirasi : MonoBehaviour{
 	public void solakaydir () {
 		if(araba != 0)
 		{
-			Destroy(GameObject.Find(arabaisimleri[araba].ToString()));
+			Destroy(GameObject.Find(arabaisimleri[araba]));
 			Instantiate(arabalar[araba-1],new Vector3(6.241827f,-1.4f,0),Quaternion.identity);
 			araba--;
 		}
 		else
 		{
-			Destroy(GameObject.Find(arabaisimleri[araba].ToString()));
+			Destroy(GameObject.Find(arabaisimleri[araba]));
 			Instantiate(arabalar[17],new Vector3(6.241827f,-1.4f,0),Quaternion.identity);
 			araba = 17;
 		}
