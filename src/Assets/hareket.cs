@@ -115,15 +115,15 @@ public class hareket : MonoBehaviour
 	{
 		if (Input.touchCount >= 1)
 		{
-			Touch a = Input.touches[0];
-			if (a.phase != TouchPhase.Ended && a.phase != TouchPhase.Canceled)
+			Touch touch = Input.touches[0];
+			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 			{
-				if (a.position.x < Screen.width / 3 && a.position.y < Screen.height / 2)
+				if (touch.position.x < Screen.width / 3 && touch.position.y < Screen.height / 2)
 					frendugme = true;
 				else
 					frendugme = false;
 
-				if (a.position.x > Screen.width * 2 / 3 && a.position.y < Screen.height / 2)
+				if (touch.position.x > Screen.width * 2 / 3 && touch.position.y < Screen.height / 2)
 					hizdugme = true;
 				else
 					hizdugme = false;
