@@ -146,15 +146,15 @@ public class hareket : MonoBehaviour
 		if (frendugme == true)
 		{
 			if (hiz > 0.1f)
-				hiz = (float)(hiz - 0.01f - aracc);
+				hiz = (float)(hiz - (0.01f + aracc) * Time.deltaTime * 50);
 		}
 		else if (hizdugme == true)
 		{
 			if (hiz < 0.7f)
-				hiz = (float)(hiz + 0.0002f + aracz);
+				hiz = (float)(hiz + (0.0002f + aracz) * Time.deltaTime * 50);
 		}
 		else if (hiz > 0.1f)
-			hiz -= 0.0003f;
+			hiz -= 0.0003f * Time.deltaTime * 50;
 	}
 
 	public virtual void moveCar()

@@ -106,16 +106,16 @@ public class hareketBolum6 : MonoBehaviour {
             moveCar();
             if(frendugme){
                 if (hiz<= 0.1f){} else {
-                hiz = (float)(hiz - 0.01f - aracc);}
+                hiz = (float)(hiz - (0.01f + aracc)*Time.deltaTime*50);}
             }else
             if(hizdugme){
                     if ( hiz >= 0.8f){}
                     else{
-                    hiz = (float)(hiz + 0.0002f + aracz);}
+                    hiz = (float)(hiz + (0.0002f + aracz)*Time.deltaTime*50);}
             } else {//eksiltme yavaslama
                 if( hiz <= 0.1f){}
                 else{
-                hiz =hiz - 0.0003f;
+                hiz =hiz - 0.0003f*Time.deltaTime*50;
                 }
             }
         }

@@ -148,7 +148,7 @@ public virtual void Start()
 		  {
 			                  if(hiz>0.1f)
 			                    {
-                  	                 hiz = (float) (hiz-0.01f-aracc); 
+                  	                 hiz = (float) (hiz-(0.01f+aracc)*Time.deltaTime*50); 
 								 }
 		
 			  
@@ -157,7 +157,7 @@ public virtual void Start()
 		  {
 				             if(hiz<0.8f)
                                  {
-                  	                 hiz = (float) (hiz+0.0002f+aracz); 
+                  	                 hiz = (float) (hiz+(0.0002f+aracz)*Time.deltaTime*50); 
 								 }	    
 			   
 			  
@@ -166,7 +166,7 @@ public virtual void Start()
 		  {
 					 if(hiz>0.1f)
                                  {
-                  	                 hiz = hiz-0.0003f; 
+                  	                 hiz = hiz-0.0003f*Time.deltaTime*50; 
 								 }	    
 		  
 		  }

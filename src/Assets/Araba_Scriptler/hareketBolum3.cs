@@ -171,7 +171,7 @@ public class hareketBolum3 : MonoBehaviour
 			sagisik.renderer.enabled = true;
 			if (!(hiz <= 0.1f))
 			{
-				hiz = (float)(hiz - 0.01f - aracc);
+				hiz = (float)(hiz - (0.01f + aracc) * Time.deltaTime * 50);
 			}
 		}
 		else if (hizdugme)
@@ -180,7 +180,7 @@ public class hareketBolum3 : MonoBehaviour
 			sagisik.renderer.enabled = false;
 			if (!(hiz >= 0.9f))
 			{
-				hiz = (float)(hiz + 0.0002f + aracz);
+				hiz = (float)(hiz + (0.0002f + aracz) * Time.deltaTime * 50);
 			}
 		}
 		else
@@ -189,7 +189,7 @@ public class hareketBolum3 : MonoBehaviour
 			sagisik.renderer.enabled = false;
 			if (!(hiz <= 0.1f))
 			{
-				hiz -= 0.0003f;
+				hiz -= 0.0003f * Time.deltaTime * 50;
 			}
 		}
 	}

@@ -125,15 +125,15 @@ public class hareketscriptbolum4 : MonoBehaviour {
 		if(frendugme)
 		{
 			if(hiz > 0.1f)
-			hiz = (float)(hiz- 0.01f - aracc);
+			hiz = (float)(hiz- (0.01f + aracc)*Time.deltaTime*50);
 				
 		}else if(hizdugme){
 			if(hiz < 0.8f)
-			hiz = (float)(hiz + 0.0002f + aracz);
+			hiz = (float)(hiz + (0.0002f + aracz)*Time.deltaTime*50);
 
 		}else{
 			if(hiz > 0.1f)
-			hiz -=0.0003f;
+			hiz -=0.0003f*Time.deltaTime*50;
 		}
 		
 		 moveCar();
