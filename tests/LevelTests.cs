@@ -92,6 +92,7 @@ public class LevelTests
 	public void LettingGoCoastsDownAndTheBrakeSlowsFaster(string scene)
 	{
 		var game = Drive(scene);
+		game.Run("frames 176"); // the pedals work from GO
 		Speed = 0.5f;
 		game.Run("touch 700 100", "frames 10");
 		Assert.True(Speed > 0.5f);
@@ -283,6 +284,7 @@ public class LevelTests
 	public void BolumucLightsTheBrakeLightsOnBrakingAndFlashesTheHeadlightsAtSomethingAheadAtTopSpeed()
 	{
 		var game = Drive("Bolumuc");
+		game.Run("frames 176"); // the pedals work from GO
 		game.Run("touch 100 100", "frames 1");
 		Assert.True(Shown("solisik") && Shown("sagisik"));
 		game.Run("touch 700 100", "frames 1");

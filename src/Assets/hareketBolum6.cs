@@ -68,7 +68,7 @@ public class hareketBolum6 : MonoBehaviour {
         InvokeRepeating("Countdown",0.5f,1f);
     }
     void Update(){
-        if (Input.touchCount >=1 )
+        if (Input.touchCount >=1 && dugmeaktif)
             {
                 Touch gaco;
                 gaco = Input.touches[0];

@@ -91,7 +91,7 @@ public virtual void Start()
         }
      public virtual void Update()
         {
-          if (Input.touchCount >= 1)
+          if (Input.touchCount >= 1 && dugmeaktif)
          {
           Touch touch = Input.touches[0];
          if (touch.phase != TouchPhase.Canceled && touch.phase != TouchPhase.Ended)

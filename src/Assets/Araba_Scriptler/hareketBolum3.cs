@@ -130,7 +130,7 @@ public class hareketBolum3 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (Input.touchCount >= 1)
+		if (Input.touchCount >= 1 && dugmeaktif)
 		{
 			Touch touch = Input.touches[0];
 			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)

@@ -77,7 +77,7 @@ public class hareketscriptbolum4 : MonoBehaviour {
 	
 	public void Update () {
 		
-		if(Input.touchCount >=1)
+		if(Input.touchCount >=1 && dugmeaktif)
 		{   
        	     Touch touch = Input.touches[0];
        	     if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
