@@ -216,7 +216,7 @@ public class LevelTests
 		{
 			game = Scoring(scene);
 			Speed = 0.61f;
-			Traffic("kamyon", 100 - 4.64f * side, 0);
+			Traffic("kamyon", 100 - 4.8f * side, 0);
 			Traffic("kamyon", 100 + 4 * side, ahead);
 			game.Run($"tilt {0.16f * side}", "frames 30");
 			Assert.Single(All("puanyazisi1000(Clone)"));

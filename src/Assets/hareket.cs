@@ -83,8 +83,6 @@ public class hareket : MonoBehaviour
 	public virtual void Start()
 	{
 		box = (BoxCollider)transform.collider;
-		j = box.size.z * transform.localScale.z;
-		k = box.size.x * transform.localScale.x;
 		makas = 0;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
@@ -97,6 +95,8 @@ public class hareket : MonoBehaviour
 		olcek = transform.localScale;
 		olcek.z = 1;
 		transform.localScale = olcek;
+		j = box.size.z * transform.localScale.z;
+		k = box.size.x * transform.localScale.x;
 		sphere = GameObject.Find("Surucu");
 		InvokeRepeating("puanlama", 0.5f, 0.1f);
 		hiz = 0.1f;

@@ -43,14 +43,14 @@ public class hareketBolum6 : MonoBehaviour {
     private BoxCollider box;
     void Start(){
         box = transform.collider as BoxCollider;
-        j = box.size.z * transform.localScale.z;
-        k = box.size.x * transform.localScale.x;
         makas = 0;
         Vector3 olcek = transform.localScale;
         olcek.x = 1.2f;
         olcek.y = 1.2f;
         olcek.z = 1.2f;
         transform.localScale = olcek;
+        j = box.size.z * transform.localScale.z;
+        k = box.size.x * transform.localScale.x;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Screen.orientation = ScreenOrientation.LandscapeLeft;
         sphere = GameObject.Find("Surucu");

@@ -57,8 +57,6 @@ public Texture pause;
 public virtual void Start()
         {
             box = (BoxCollider)transform.collider;
-            j = box.size.z * transform.localScale.z;
-            k = box.size.x * transform.localScale.x;
 			Screen.sleepTimeout = SleepTimeout.NeverSleep;
 			Screen.orientation = ScreenOrientation.LandscapeLeft;
             sphere = GameObject.Find("Surucu");
@@ -71,6 +69,8 @@ public virtual void Start()
 			olcek = transform.localScale;
 			olcek.z = 1.15f;
 			transform.localScale = olcek;
+            j = box.size.z * transform.localScale.z;
+            k = box.size.x * transform.localScale.x;
 			makas=0;
 			ilkkonum=(int)transform.position.z;
 		

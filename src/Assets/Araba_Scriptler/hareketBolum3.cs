@@ -99,8 +99,6 @@ public class hareketBolum3 : MonoBehaviour
 	public virtual void Start()
 	{
 		box = (BoxCollider)transform.collider;
-		j = box.size.z * transform.localScale.z;
-		k = box.size.x * transform.localScale.x;
 		makas = 0;
 		Vector3 localScale = transform.localScale;
 		localScale.x = 1.2f;
@@ -111,6 +109,8 @@ public class hareketBolum3 : MonoBehaviour
 		localScale = transform.localScale;
 		localScale.z = 1.2f;
 		transform.localScale = localScale;
+		j = box.size.z * transform.localScale.z;
+		k = box.size.x * transform.localScale.x;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		sphere = GameObject.Find("Surucu");
 		Screen.orientation = ScreenOrientation.LandscapeLeft;

@@ -43,8 +43,6 @@ public class hareketBolum5: MonoBehaviour {
 	void Start () 
 	{
 		box=(BoxCollider)(transform.collider);
-		j=box.size.z*transform.localScale.z;
-		k=box.size.x*transform.localScale.x;
 		Vector3 olcek=transform.localScale;
 		olcek.x=1.2f;
 		transform.localScale=olcek;
@@ -54,6 +52,8 @@ public class hareketBolum5: MonoBehaviour {
 		olcek=transform.localScale;
 		olcek.z=1.2f;
 		transform.localScale=olcek;
+		j=box.size.z*transform.localScale.z;
+		k=box.size.x*transform.localScale.x;
 		makas=0; 
 		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		sphere=GameObject.Find("Surucu");

@@ -46,14 +46,14 @@ public class hareketscriptbolum4 : MonoBehaviour {
 	
 	public void Start () {
 		box = (BoxCollider)transform.collider;
-		j = box.size.z * transform.localScale.z;
-		k = box.size.x * transform.localScale.x;
 		
 		Vector3 scale = transform.localScale;
 		scale.x = 1.2f;
 		scale.y = 1.2f;
 		scale.z = 1.2f;
 		transform.localScale = scale;
+		j = box.size.z * transform.localScale.z;
+		k = box.size.x * transform.localScale.x;
 		
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		sphere = GameObject.Find("Surucu");
